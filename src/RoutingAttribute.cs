@@ -1,0 +1,21 @@
+#region Using directives
+
+using TransPort;
+using System.Windows.Forms;
+
+#endregion
+
+using SASProducts;
+
+namespace SASProducts
+{
+    /// <summary>
+    /// Values are implicit from zero, so inserting a member shifts later values.
+    /// </summary>
+    public enum RoutingAttribute
+    {
+        Direct,
+        Subtractive,
+        Table
+    }
+}
