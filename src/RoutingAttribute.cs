@@ -1,6 +1,5 @@
 #region Using directives
 
-using TransPort;
 using System.Windows.Forms;
 
 #endregion

@@ -576,7 +576,7 @@ namespace SASProducts
 						return;
 					else
 					{
-						if (status.AttachedDeviceType == AttachedDeviceType.NoDevice)
+						if (status.AttachedDeviceType == AttachedDeviceType.NoDeviceAttached)
 							lbTopology.Items.Add(new GListBoxItem("PHY: " + status.PhyIdentifierString, 0));
 						else
 						{
