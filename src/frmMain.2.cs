@@ -540,6 +540,7 @@ namespace SASProducts
 			{
 				// Tranfer selected control attributes and SAS Products Manager settings
 				f.Text = "Reset Error Counters";
+				f.PhyCount = expanderView.PhysicalPhyCount;
 
 				if (f.ShowDialog() == DialogResult.OK)
 				{
