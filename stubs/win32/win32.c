@@ -33,17 +33,10 @@ int PostMessageW(intptr_t hwnd, int msg, int wparam, int lparam)
 	return sent != 0;
 }
 
-int PlaySound(const uint16_t *sound, intptr_t module, unsigned int flags)
+/* The char[] file name arrives as ANSI text (the DllImport sets no CharSet). */
+int PlaySound(const char *sound, intptr_t module, unsigned int flags)
 {
-	char name[4096];
-	size_t i;
-
 	(void)module;
 	(void)flags;
-	if (sound == NULL)
-		return 1;
-	for (i = 0; sound[i] != 0 && i < sizeof(name) - 1; i++)
-		name[i] = (char)sound[i];
-	name[i] = '\0';
-	return access(name, F_OK) == 0;
+	return sound == NULL || access(sound, F_OK) == 0;
 }
