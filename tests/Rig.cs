@@ -32,7 +32,8 @@ namespace SASProducts.Tests
 
 		/// <param name="stateEdit">changes the stand-in's starting state; null runs no stand-in</param>
 		/// <param name="settings">writes Settings.xml first, so no first-start Options dialog</param>
-		public Rig(Func<string, string> stateEdit = null, bool device = true, bool settings = true)
+		/// <param name="beforeShow">runs before the window opens, e.g. to answer a dialog its start opens</param>
+		public Rig(Func<string, string> stateEdit = null, bool device = true, bool settings = true, Action<Rig> beforeShow = null)
 		{
 			Directory.CreateDirectory(Dir);
 			Environment.SetEnvironmentVariable("TRANSPORT_COM_DIR", Dir);
@@ -56,9 +57,28 @@ namespace SASProducts.Tests
 			answerer.Interval = 50;
 			answerer.Tick += delegate { AnswerDialogs(); };
 			answerer.Start();
+			if (beforeShow != null)
+				beforeShow(this);
+			Restart();
+		}
+
+		/// <summary>Opens a new main window, as a new start of the program does.</summary>
+		public void Restart()
+		{
+			if (Form != null)
+			{
+				Form.Close();
+				Form.Dispose();
+			}
 			Form = new frmMain();
 			Form.Show();
 			Pump(200);
+		}
+
+		/// <summary>A private field of any object, such as a dialog's control.</summary>
+		public static T Field<T>(object o, string field)
+		{
+			return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 		}
 
 		private void Start(string file, string args)
@@ -76,14 +96,9 @@ namespace SASProducts.Tests
 			processes[1].StandardInput.Flush();
 		}
 
-		public object Get(string field)
-		{
-			return typeof(frmMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
-		}
-
 		public T Get<T>(string field)
 		{
-			return (T)Get(field);
+			return Field<T>(Form, field);
 		}
 
 		public object Call(string method, params object[] args)

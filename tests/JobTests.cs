@@ -1,0 +1,402 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SASProducts.Tests
+{
+	/// <summary>One test a job, run through frmMain against the expander stand-in.</summary>
+	public class JobTests
+	{
+		private static string As7150(string state)
+		{
+			return state.Replace("product 7154", "product 7150");
+		}
+
+		private static ExpanderView Expander(Rig rig)
+		{
+			return rig.Get<ExpanderView>("expanderView");
+		}
+
+		private static PhyData Phy(Rig rig)
+		{
+			return rig.Get<PhyView>("phyView").PhyData;
+		}
+
+		private static void SelectPhy(Rig rig, int phy)
+		{
+			rig.Click("mnuViewPhyStatus");
+			rig.Get<TreeView>("tvPhyStatus").SelectedNode = rig.Get<TreeView>("tvPhyStatus").Nodes[phy];
+			Rig.Pump(100);
+			Assert.Equal(phy, Phy(rig).PhyIdentifier);
+		}
+
+		/// <summary>Double-clicks a row of the PHY Status page.</summary>
+		private static void EditPhyRow(Rig rig, int row)
+		{
+			PhyView view = rig.Get<PhyView>("phyView");
+			view.SelectedIndices.Clear();
+			view.Items[row].Selected = true;
+			rig.Call("PhyView_DoubleClick", view, EventArgs.Empty);
+			Rig.Pump(100);
+		}
+
+		private static void Refresh(Rig rig)
+		{
+			rig.Click("mnuViewRefresh");
+		}
+
+		[Fact]
+		public void StartOpensOptionsFirstAndKeepsSettings()
+		{
+			using (Rig rig = new Rig(settings: false, beforeShow: r => r.Answer<frmOptions>(f => f.HideWhenMinimized = true)))
+			{
+				Assert.True(rig.Form.Visible);
+				Assert.StartsWith("frmOptions", rig.Last);
+				rig.Restart();
+				Assert.Single(rig.Dialogs);
+				Assert.True(rig.Get<MenuItem>("ctxmnuIconHideWhenMinimized").Checked);
+			}
+		}
+
+		[Fact]
+		public void OptionsApplyAndReopenThePort()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Answer<frmOptions>(f => f.CliBackColor = Color.Black);
+				rig.Click("mnuSettingsOptions");
+				Assert.Equal(Color.Black, rig.Get<TextBox>("txtCLI").BackColor);
+				rig.Logon();
+			}
+		}
+
+		[Fact]
+		public void ExpanderStatusShowsTheDevice7150()
+		{
+			using (Rig rig = new Rig(As7150))
+			{
+				rig.Logon();
+				ExpanderView view = Expander(rig);
+				Assert.Equal("VSC7150", view.Items[2].SubItems[1].Text);
+				Assert.Equal("5A0B1C20 00003F00", view.SasAddressString);
+				Assert.Equal("Demo Expander 12", view.ProductId);
+				Assert.Equal(12, view.PhysicalPhyCount);
+				Assert.DoesNotContain(rig.Get<TabPage>("pageStatistics"), rig.Get<TabControl>("tabControl").TabPages.Cast<TabPage>());
+			}
+		}
+
+		[Fact]
+		public void The7154FamilyAddsStatistics()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				Assert.Contains(rig.Get<TabPage>("pageStatistics"), rig.Get<TabControl>("tabControl").TabPages.Cast<TabPage>());
+				Assert.Same(rig.Get<MenuItem>("mnuConfigureStatistics"), rig.Get<MenuItem>("mnuConfigure").MenuItems[2]);
+				Assert.Same(rig.Get<MenuItem>("mnuViewStatistics"), rig.Get<MenuItem>("mnuView").MenuItems[3]);
+			}
+		}
+
+		[Fact]
+		public void EditExpanderSettings()
+		{
+			using (Rig rig = new Rig(As7150))
+			{
+				rig.Logon();
+				ExpanderView view = Expander(rig);
+				rig.Answer<frmSasAddress>(f => f.SasAddressLo = 0x1234);
+				view.Items[1].Selected = true;
+				rig.Form.ExpanderView_DoubleClick(view, EventArgs.Empty);
+				view.SasAddressLo = 0;
+				Refresh(rig);
+				Assert.Equal(0x1234u, view.SasAddressLo);
+
+				rig.Answer<frmExpanderConfig>(f => f.VendorId = "ACME");
+				rig.Click("mnuConfigureExpander");
+				view.VendorId = "";
+				Refresh(rig);
+				Assert.Equal("ACME", view.VendorId);
+
+				rig.Answer<frmMaxRouteIndexes>(f => f.MaxRouteIndexes = 0x101);
+				rig.AnswerMessage();
+				view.Items[1].Selected = false;
+				view.Items[10].Selected = true;
+				rig.Form.ExpanderView_DoubleClick(view, EventArgs.Empty);
+				Assert.Contains("Please enter valid Max Route Indexes value < 0100", rig.Last);
+				Refresh(rig);
+				Assert.Equal(0x100u, view.MaxRouteIndexes);
+			}
+		}
+
+		[Fact]
+		public void PhyStatusShowsTheSelectedPhy()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				SelectPhy(rig, 1);
+				Assert.Same(rig.Get<TabPage>("pagePhyStatus"), rig.Get<TabControl>("tabControl").SelectedTab);
+				Assert.Equal("5A0D0E30 00000011", rig.Get<PhyView>("phyView").Items[4].SubItems[1].Text);
+				Assert.True(Phy(rig).SspTargetPort);
+			}
+		}
+
+		[Fact]
+		public void EditOnePhy7150()
+		{
+			using (Rig rig = new Rig(As7150))
+			{
+				rig.Logon();
+				SelectPhy(rig, 2);
+				rig.Answer<frmEnabled>(f => f.IsEnabled = false);
+				EditPhyRow(rig, 1);
+				Phy(rig).PhyEnabled = true;
+				Refresh(rig);
+				Assert.False(Phy(rig).PhyEnabled);
+				rig.Answer<frmEnabled>(f => f.IsEnabled = true, DialogResult.Cancel);
+				EditPhyRow(rig, 1);
+				Assert.False(Phy(rig).PhyEnabled);
+			}
+		}
+
+		[Fact]
+		public void EditOnePhy7154()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				SelectPhy(rig, 3);
+				rig.Answer<frmZones>(f => { BitArrayOf(f, 0, 5); });
+				EditPhyRow(rig, 11);
+				rig.Answer<frm7154SignalLevel>(f => f.Configuration1Register = 0x00A5B672);
+				EditPhyRow(rig, 24);
+				Refresh(rig);
+				Assert.Equal("0,5", Phy(rig).ZonesString);
+				Assert.Equal(0x00A5B672u, Phy(rig).Configuration1RegisterData.Configuration1RegisterValue);
+			}
+		}
+
+		private static void BitArrayOf(frmZones f, params int[] zones)
+		{
+			System.Collections.BitArray bits = new System.Collections.BitArray(9);
+			foreach (int z in zones)
+				bits[z] = true;
+			f.Zones = bits;
+		}
+
+		/// <summary>Checks PHYs 2 and 3 and zone 1 in a PHY configuration dialog.</summary>
+		private static void CheckPhysAndZone(Form f)
+		{
+			CheckedListBox phys = Rig.Field<CheckedListBox>(f, "clbPhys");
+			phys.SetItemChecked(2, true);
+			phys.SetItemChecked(3, true);
+			phys.SetSelected(3, true);
+			Rig.Field<CheckedListBox>(f, "clbZones").SetItemChecked(1, true);
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void ConfigureSeveralPhys(bool family7150)
+		{
+			using (Rig rig = new Rig(family7150 ? (Func<string, string>)As7150 : null))
+			{
+				rig.Logon();
+				if (family7150)
+					rig.Answer<frm7150PhyConfig>(f => { CheckPhysAndZone(f); f.PartialPathwayTimeout = 3; });
+				else
+					rig.Answer<frm7154PhyConfig>(f => { CheckPhysAndZone(f); f.PartialPathwayTimeout = 3; });
+				rig.Click("mnuConfigurePhys");
+				foreach (int phy in new int[] { 2, 3, 4 })
+				{
+					SelectPhy(rig, phy);
+					Assert.Equal(phy == 4 ? 7 : 3, Phy(rig).PartialPathwayTimeout);
+					Assert.Equal(phy == 4 ? "0" : "1", Phy(rig).ZonesString);
+				}
+			}
+		}
+
+		[Fact]
+		public void ClearPhyErrorCounters()
+		{
+			using (Rig rig = new Rig(As7150))
+			{
+				rig.Logon();
+				SelectPhy(rig, 0);
+				Assert.Equal(3u, Phy(rig).InvalidDwordCount);
+				rig.AnswerMessage(DialogResult.Yes);
+				rig.Call("ctxmnuPhyClearErrorCounters_Click", null, EventArgs.Empty);
+				Assert.Equal(0u, Phy(rig).InvalidDwordCount);
+				Assert.Equal(0u, Phy(rig).DisparityErrorCount);
+			}
+		}
+
+		[Fact]
+		public void TopologyListsDevicesAndFreePhys()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				rig.Click("mnuViewTopology");
+				TreeView tree = rig.Get<TreeView>("tvTopology");
+				TreeNode root = tree.Nodes[0];
+				Assert.Equal(new[] { "PHY 0: SATA Device - 5A0B1C20 00003F10 - 3.0 Gbps", "PHY 1: SAS Target - 5A0D0E30 00000011 - 3.0 Gbps",
+					"PHY 4: SAS Initiator - 5A0F0A10 00000200 - 3.0 Gbps", "PHYs 8,9: Edge Expander - 5A0B1C20 00004F00 - 3.0 Gbps" },
+					root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+				Assert.Equal(new[] { "2", "3", "5", "6", "7", "10", "11" },
+					rig.Get<GListBox>("lbTopology").Items.Cast<GListBoxItem>().Select(i => i.Text.Replace("PHY: ", "")));
+				tree.SelectedNode = root.Nodes[3];
+				rig.Call("tvTopology_DoubleClick", tree, EventArgs.Empty);
+				Assert.Same(rig.Get<TabPage>("pagePhyStatus"), rig.Get<TabControl>("tabControl").SelectedTab);
+				Assert.Equal(8, Phy(rig).PhyIdentifier);
+			}
+		}
+
+		[Fact]
+		public void EventLogRecordsDeviceEvents()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				ListView events = rig.Get<ListView>("lvEvents");
+				Assert.True(Rig.WaitFor(() => rig.Get<bool>("cliEnabled")));
+				rig.DeviceSays("%12 03 03%");
+				Assert.True(Rig.WaitFor(() => rig.Get<TabControl>("tabControl").SelectedTab == rig.Get<TabPage>("pageEvents")));
+				Assert.Equal("PHY 3 Ready, Link Enabled", events.Items[1].SubItems[1].Text + " " + events.Items[1].SubItems[2].Text);
+				rig.DeviceSays("%11 1%");
+				Assert.True(Rig.WaitFor(() => !rig.Get<bool>("expanderOn")));
+				Assert.Equal("Expander Reboot", events.Items[2].SubItems[2].Text);
+
+				rig.Restart();
+				events = rig.Get<ListView>("lvEvents");
+				Assert.Equal(new[] { "Logon", "PHY 3", "Expander", "Logoff" }, events.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+				rig.AnswerMessage(DialogResult.Yes);
+				rig.Click("mnuLogClear");
+				Assert.Empty(events.Items);
+				Assert.False(File.Exists(Path.Combine(rig.Dir, "EventLog.txt")));
+			}
+		}
+
+		[Fact]
+		public void CliSendsKeysAndShowsTheAnswer()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				rig.Click("mnuViewCLI");
+				Assert.True(Rig.WaitFor(() => rig.Get<bool>("cliEnabled")));
+				TextBox cli = rig.Get<TextBox>("txtCLI");
+				foreach (char c in "help\r")
+					rig.Call("txtCLI_KeyPress", cli, new KeyPressEventArgs(c));
+				Assert.True(Rig.WaitFor(() => cli.Text.Contains("help\r\nUnknown command: help\r\n")), cli.Text);
+				rig.Call("ctxmnuCLIClear_Click", null, EventArgs.Empty);
+				Assert.Equal("", cli.Text);
+			}
+		}
+
+		private static string Shown(Form f)
+		{
+			return string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
+		}
+
+		[Fact]
+		public void BuiltInSelfTests()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				string result = null;
+				rig.Answer<frmBistPattern>(f => Rig.Field<ComboBox>(f, "cbxPhy").SelectedIndex = 11);
+				rig.Answer<frmBistResult>(f => result = Shown(f));
+				rig.Click("mnuBistRx");
+				Assert.Contains("FAIL", result);
+				Assert.Contains("26", result);
+				rig.Answer<frmBistPattern>(f => Rig.Field<ComboBox>(f, "cbxPhy").SelectedIndex = 0);
+				rig.Answer<frmBistResult>(f => result = Shown(f));
+				rig.Click("mnuBistLoopback");
+				Assert.Contains("PASS", result);
+				rig.Answer<frmBistPattern>();
+				rig.Answer<frmBistTransmit>();
+				rig.Click("mnuBistTx");
+				rig.Answer<frmBistDuration>(f => Rig.Field<NumericUpDown>(f, "numDuration").Value = 600);
+				rig.Click("mnuBistDuration");
+				rig.Answer<frmBistPhy>();
+				rig.Click("mnuBistReset");
+				Assert.Equal(new[] { "frmBistPattern", "frmBistResult", "frmBistPattern", "frmBistResult", "frmBistPattern", "frmBistTransmit", "frmBistDuration", "frmBistPhy" },
+					rig.Dialogs.Select(d => d.Split(':')[0]));
+				Assert.True(rig.Get<bool>("expanderOn"));
+			}
+		}
+
+		[Fact]
+		public void StatisticsReadAndSetCounters()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Logon();
+				rig.Click("mnuViewStatistics");
+				Assert.Equal(3u, rig.Get<PhyStatisticsView>("phystatisticsView").InvalidDwordCount);
+
+				TabControl pages = rig.Get<TabControl>("tabControl1");
+				pages.SelectedTab = rig.Get<TabPage>("linkStatTabPage");
+				Rig.Pump(100);
+				Assert.Equal("00000120", rig.Get<Label>("lblCntr1Res").Text);
+				rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex = 14;
+				rig.Get<RadioButton>("chkIsAlignPrim").Checked = true;
+				rig.Get<ComboBox>("cbxSelectPrim").SelectedIndex = 2;
+				rig.Call("btnOk_Click", null, EventArgs.Empty);
+				rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex = 0;
+				rig.Call("btnCancel_Click", null, EventArgs.Empty);
+				Assert.Equal(14, rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex);
+				Assert.True(rig.Get<RadioButton>("chkIsAlignPrim").Checked);
+				Assert.Equal("ALIGN (2)", rig.Get<ComboBox>("cbxSelectPrim").SelectedItem);
+
+				pages.SelectedTab = rig.Get<TabPage>("pcmStatTabPage");
+				rig.Get<ComboBox>("cbxPcmCounterSrc").SelectedIndex = 2;
+				rig.Call("btnOk_Click", null, EventArgs.Empty);
+				rig.Get<ComboBox>("cbxPcmCounterSrc").SelectedIndex = 0;
+				rig.Call("btnCancel_Click", null, EventArgs.Empty);
+				Assert.Equal(2, rig.Get<ComboBox>("cbxPcmCounterSrc").SelectedIndex);
+
+				rig.Answer<frmStatConfig>(f =>
+				{
+					Rig.Field<CheckedListBox>(f, "clbPhys").SetItemChecked(0, true);
+					Rig.Field<CheckBox>(f, "chkPhyResetErrCounters").Checked = true;
+				});
+				rig.Click("mnuConfigureStatistics");
+				pages.SelectedTab = rig.Get<TabPage>("phyStatTabPage");
+				Rig.Pump(100);
+				Assert.Equal(0u, rig.Get<PhyStatisticsView>("phystatisticsView").InvalidDwordCount);
+			}
+		}
+
+		[Fact]
+		public void ConfigurationFileAndEeprom()
+		{
+			using (Rig rig = new Rig(As7150))
+			{
+				rig.Logon();
+				rig.AnswerMessage();
+				rig.Click("mnuFileSave");
+				string file = Path.Combine(Rig.Startup, "SettingsExp.xml");
+				Assert.Contains("Configuration saved", rig.Last);
+				File.WriteAllText(file, File.ReadAllText(file).Replace(">GENERIC<", ">LOADED<"));
+				rig.AnswerMessage();
+				rig.Click("mnuFileLoad");
+				Assert.Contains("Configuration loaded", rig.Last);
+				Assert.Equal("LOADED", Expander(rig).VendorId);
+
+				rig.AnswerMessage();
+				rig.Click("mnuFileEEprom");
+				Assert.Contains("Saved Configuration to EEPROM", rig.Last);
+				rig.AnswerMessage();
+				rig.Click("mnuFileClrEEprom");
+				Assert.Contains("EEPROM Cleared", rig.Last);
+			}
+		}
+	}
+}
