@@ -274,11 +274,22 @@ namespace SASProducts.Tests
 				events = rig.Get<ListView>("lvEvents");
 				Assert.Equal(new[] { "Logon", "PHY 3", "Expander", "Logoff" }, events.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
+				int pages = 0;
+				rig.Answer<PrintPreviewDialog>(d => pages = PreviewPages(d));
+				rig.Click("mnuLogPrintPreview");
+				Assert.Equal(1, pages);
+
 				rig.AnswerMessage(DialogResult.Yes);
 				rig.Click("mnuLogClear");
 				Assert.Empty(events.Items);
 				Assert.False(File.Exists(Path.Combine(rig.Dir, "EventLog.txt")));
 			}
+		}
+
+		private static int PreviewPages(PrintPreviewDialog d)
+		{
+			Rig.WaitFor(() => Rig.Field<System.Drawing.Printing.PreviewPageInfo[]>(d.PrintPreviewControl, "page_infos") != null);
+			return Rig.Field<System.Drawing.Printing.PreviewPageInfo[]>(d.PrintPreviewControl, "page_infos").Length;
 		}
 
 		[Fact]
