@@ -28,6 +28,7 @@ namespace SASProducts.Tests
 		private readonly List<Process> processes = new List<Process>();
 		private readonly Queue<Func<Form, bool>> answers = new Queue<Func<Form, bool>>();
 		private readonly HashSet<Form> seen = new HashSet<Form>();
+		private readonly Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
 		private readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer();
 
 		/// <param name="stateEdit">changes the stand-in's starting state; null runs no stand-in</param>
@@ -143,14 +144,24 @@ namespace SASProducts.Tests
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 			{
-				if (f == Form || !f.Visible || seen.Contains(f) || answers.Count == 0)
+				if (f == Form || !f.Visible || seen.Contains(f))
 					continue;
 				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-				if (answers.Peek()(f))
+				string shown = f.GetType().Name + ": " + (text != null ? text.GetValue(f) : f.Text);
+				if (answers.Count > 0 && answers.Peek()(f))
 				{
 					seen.Add(f);
-					Dialogs.Add(f.GetType().Name + ": " + (text != null ? text.GetValue(f) : f.Text));
+					Dialogs.Add(shown);
 					answers.Dequeue();
+				}
+				else if (!opened.ContainsKey(f))
+					opened[f] = DateTime.Now;
+				else if (DateTime.Now - opened[f] > TimeSpan.FromSeconds(10))
+				{
+					// A dialog no test expected fails the test instead of hanging it.
+					seen.Add(f);
+					Dialogs.Add("unexpected " + shown);
+					f.DialogResult = DialogResult.Cancel;
 				}
 			}
 		}
