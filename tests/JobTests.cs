@@ -304,9 +304,26 @@ namespace SASProducts.Tests
 				foreach (char c in "help\r")
 					rig.Call("txtCLI_KeyPress", cli, new KeyPressEventArgs(c));
 				Assert.True(Rig.WaitFor(() => cli.Text.Contains("help\r\nUnknown command: help\r\n")), cli.Text);
+				string saved = Path.Combine(rig.Dir, "cli.txt");
+				rig.Answer<Form>(f => SaveAs(f, saved));
+				rig.Call("ctxmnuCLISave_Click", null, EventArgs.Empty);
+				Assert.Equal(cli.Text, File.ReadAllText(saved));
 				rig.Call("ctxmnuCLIClear_Click", null, EventArgs.Empty);
 				Assert.Equal("", cli.Text);
 			}
+		}
+
+		/// <summary>Types a file name into a save dialog and presses its Save button.</summary>
+		private static void SaveAs(Form f, string file)
+		{
+			Control[] all = All(f).ToArray();
+			all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+			all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+		}
+
+		private static System.Collections.Generic.IEnumerable<Control> All(Control c)
+		{
+			return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 		}
 
 		private static string Shown(Form f)
