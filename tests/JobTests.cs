@@ -114,6 +114,21 @@ namespace SASProducts.Tests
 				Refresh(rig);
 				Assert.Equal(0x1234u, view.SasAddressLo);
 
+				rig.Answer<frmSSPVirtualPhy>(f => f.IsSSPVirtualPhy = false);
+				rig.Answer<frmProductId>(f => f.ProductId = "New Product");
+				rig.Answer<frmProductRev>(f => f.ProductRev = "0203");
+				rig.Answer<frmVendorId>(f => f.VendorId = "VENDOR");
+				foreach (int row in new[] { 5, 7, 8, 9 })
+				{
+					view.SelectedIndices.Clear();
+					view.Items[row].Selected = true;
+					rig.Form.ExpanderView_DoubleClick(view, EventArgs.Empty);
+				}
+				view.ProductId = view.ProductRev = view.VendorId = "";
+				view.SspVirtualPhyEnabled = true;
+				Refresh(rig);
+				Assert.Equal("New Product 0203 VENDOR False", view.ProductId + " " + view.ProductRev + " " + view.VendorId + " " + view.SspVirtualPhyEnabled);
+
 				rig.Answer<frmExpanderConfig>(f => f.VendorId = "ACME");
 				rig.Click("mnuConfigureExpander");
 				view.VendorId = "";
@@ -122,7 +137,7 @@ namespace SASProducts.Tests
 
 				rig.Answer<frmMaxRouteIndexes>(f => f.MaxRouteIndexes = 0x101);
 				rig.AnswerMessage();
-				view.Items[1].Selected = false;
+				view.SelectedIndices.Clear();
 				view.Items[10].Selected = true;
 				rig.Form.ExpanderView_DoubleClick(view, EventArgs.Empty);
 				Assert.Contains("Please enter valid Max Route Indexes value < 0100", rig.Last);
@@ -159,6 +174,22 @@ namespace SASProducts.Tests
 				rig.Answer<frmEnabled>(f => f.IsEnabled = true, DialogResult.Cancel);
 				EditPhyRow(rig, 1);
 				Assert.False(Phy(rig).PhyEnabled);
+
+				rig.Answer<frmLinkRate>(f => f.LinkRate = LinkRate.Rate_3_0GBPS);
+				rig.Answer<frmLinkRate>(f => f.LinkRate = LinkRate.Unknown);
+				rig.Answer<frmTimeout>(f => f.Timeout = 15);
+				rig.Answer<frm7150Zones>(f => f.Zones = new System.Collections.BitArray(new[] { false, false, true, true }));
+				rig.Answer<frmRoutingAttrib>(f => f.RoutingAttribute = RoutingAttribute.Table);
+				rig.Answer<frmRxInvert>(f => f.IsRxInvert = true);
+				rig.Answer<frmTxInvert>(f => f.IsTxInvert = true);
+				rig.Answer<frm7150SignalLevel>(f => f.Configuration1Register = 0x00765A75);
+				foreach (int row in new[] { 5, 6, 10, 11, 19, 20, 21, 22 })
+					EditPhyRow(rig, row);
+				Refresh(rig);
+				PhyData phy = Phy(rig);
+				Assert.Equal("3.0 Gbps Not Programmable 15 2,3 Table True True 00765A75", string.Join(" ", phy.ProgrammedMinimumPhysicalLinkRateString,
+					phy.ProgrammedMaximumPhysicalLinkRateString, phy.PartialPathwayTimeout, phy.ZonesString, phy.RoutingAttributeString,
+					phy.PhyRxInvert, phy.PhyTxInvert, phy.Configuration1RegisterData.Configuration1RegisterValueString));
 			}
 		}
 
