@@ -61,6 +61,20 @@ namespace SASProducts.Tests
 			}
 		}
 
+		/// <summary>Needs a window manager to minimize (the test command starts openbox).</summary>
+		[Fact]
+		public void TrayIconHidesAndRestoresTheWindow()
+		{
+			using (Rig rig = new Rig())
+			{
+				rig.Click("ctxmnuIconHideWhenMinimized");
+				rig.Form.WindowState = FormWindowState.Minimized;
+				Assert.True(Rig.WaitFor(() => !rig.Form.Visible));
+				rig.Call("notifyIcon_Click", rig.Form, EventArgs.Empty);
+				Assert.True(Rig.WaitFor(() => rig.Form.WindowState == FormWindowState.Normal));
+			}
+		}
+
 		[Fact]
 		public void OptionsApplyAndReopenThePort()
 		{
