@@ -747,36 +747,36 @@ namespace SASProducts
 		}
 
 		/// <summary>
-		/// Gets the Configuration 1 Register values in the controls.
+		/// Computes the value of the Configuration 1 register based on controls
 		/// </summary>
 		private uint Get7154Configuration1RegisterControls()
 		{
 			// Each list holds every code of its field in order, so the item index is the field value.
-			uint SoftwareStateMask = 0;
-			SoftwareStateMask |= ((uint)cbxOobDetectThreshold.SelectedIndex) << Configuration1RegisterData.shift7154OobDetectThreshold;
-			SoftwareStateMask |= ((uint)cbxEqualizationLevel.SelectedIndex) << Configuration1RegisterData.shift7154EqualizationLevel;
-			SoftwareStateMask |= ((uint)cbxSataOperationalDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7154SataDriveLevel1;
-			SoftwareStateMask |= ((uint)cbxSataOobDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7154SataDriveLevel2;
-			SoftwareStateMask |= ((uint)cbxSasOperationalDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7154SasDriveLevel1;
-			SoftwareStateMask |= ((uint)cbxSasOobDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7154SasDriveLevel2;
-			SoftwareStateMask |= ((uint)cbxSataDeEmphasis.SelectedIndex) << Configuration1RegisterData.shift7154SataDeEmphasisSelect;
-			SoftwareStateMask |= ((uint)cbxSasDeEmphasis.SelectedIndex) << Configuration1RegisterData.shift7154SasDeEmphasisSelect;
-			return SoftwareStateMask;
+			uint regVal = 0;
+			regVal |= (uint)cbxOobDetectThreshold.SelectedIndex << Configuration1RegisterData.shift7154OobDetectThreshold;
+			regVal |= (uint)cbxEqualizationLevel.SelectedIndex << Configuration1RegisterData.shift7154EqualizationLevel;
+			regVal |= (uint)cbxSataOperationalDriveLevel.SelectedIndex << Configuration1RegisterData.shift7154SataDriveLevel1;
+			regVal |= (uint)cbxSataOobDriveLevel.SelectedIndex << Configuration1RegisterData.shift7154SataDriveLevel2;
+			regVal |= (uint)cbxSasOperationalDriveLevel.SelectedIndex << Configuration1RegisterData.shift7154SasDriveLevel1;
+			regVal |= (uint)cbxSasOobDriveLevel.SelectedIndex << Configuration1RegisterData.shift7154SasDriveLevel2;
+			regVal |= (uint)cbxSataDeEmphasis.SelectedIndex << Configuration1RegisterData.shift7154SataDeEmphasisSelect;
+			regVal |= (uint)cbxSasDeEmphasis.SelectedIndex << Configuration1RegisterData.shift7154SasDeEmphasisSelect;
+			return regVal;
 		}
 
 		/// <summary>
-		/// Sets the Configuration 1 Register values in the controls.
+		/// Sets up the controls based on the value of the Configuration 1 register
 		/// </summary>
 		private void Set7154Configuration1RegisterControls(uint value)
 		{
-			cbxOobDetectThreshold.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154OobDetectThreshold) & (int)Configuration1RegisterData.mask2Bits;
-			cbxEqualizationLevel.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154EqualizationLevel) & (int)Configuration1RegisterData.mask3Bits;
-			cbxSataOperationalDriveLevel.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154SataDriveLevel1) & (int)Configuration1RegisterData.mask2Bits;
-			cbxSataOobDriveLevel.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154SataDriveLevel2) & (int)Configuration1RegisterData.mask2Bits;
-			cbxSasOperationalDriveLevel.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154SasDriveLevel1) & (int)Configuration1RegisterData.mask2Bits;
-			cbxSasOobDriveLevel.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154SasDriveLevel2) & (int)Configuration1RegisterData.mask2Bits;
-			cbxSataDeEmphasis.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154SataDeEmphasisSelect) & (int)Configuration1RegisterData.mask4Bits;
-			cbxSasDeEmphasis.SelectedIndex = (int)(value >> Configuration1RegisterData.shift7154SasDeEmphasisSelect) & (int)Configuration1RegisterData.mask4Bits;
+			cbxOobDetectThreshold.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154OobDetectThreshold) & Configuration1RegisterData.mask2Bits);
+			cbxEqualizationLevel.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154EqualizationLevel) & Configuration1RegisterData.mask3Bits);
+			cbxSataOperationalDriveLevel.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154SataDriveLevel1) & Configuration1RegisterData.mask2Bits);
+			cbxSataOobDriveLevel.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154SataDriveLevel2) & Configuration1RegisterData.mask2Bits);
+			cbxSasOperationalDriveLevel.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154SasDriveLevel1) & Configuration1RegisterData.mask2Bits);
+			cbxSasOobDriveLevel.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154SasDriveLevel2) & Configuration1RegisterData.mask2Bits);
+			cbxSataDeEmphasis.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154SataDeEmphasisSelect) & Configuration1RegisterData.mask4Bits);
+			cbxSasDeEmphasis.SelectedIndex = (int)((value >> Configuration1RegisterData.shift7154SasDeEmphasisSelect) & Configuration1RegisterData.mask4Bits);
 		}
 
 		/// <summary>
