@@ -13,5 +13,5 @@ while [ ! -e $TRANSPORT_COM_DIR/expander ]; do sleep 0.1; done
 gui=$!
 exec 3<&0
 mono stubs/ExpanderStandIn/bin/Debug/net48/ExpanderStandIn.exe $TRANSPORT_COM_DIR/expander "$state" <&3 &
-wait $gui
+wait $gui || true
 kill %1 %3 2>/dev/null || true
