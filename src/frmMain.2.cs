@@ -477,9 +477,7 @@ namespace SASProducts
 				}
 				if (f.cbxComNumber.Items.Count>0)
 				{
-					// Index 0 is always preselected, so the dialog does not show the port saved in
-					// options.
-					f.cbxComNumber.SelectedIndex = 0;
+					f.cbxComNumber.SelectedIndex = Math.Max(0, availableSerialPorts.IndexOf(options.ComNumber));
 				}
 				if (f.ShowDialog() == DialogResult.OK)
 				{

@@ -75,13 +75,22 @@ namespace SASProducts.Tests
 			}
 		}
 
+		/// <summary>COM 3 is a second name of COM 1's line, and the saved port.</summary>
 		[Fact]
 		public void OptionsApplyAndReopenThePort()
 		{
-			using (Rig rig = new Rig())
+			string settings = Path.Combine(Rig.Startup, "Settings.xml");
+			using (Rig rig = new Rig(beforeShow: r =>
 			{
-				rig.Answer<frmOptions>(f => f.CliBackColor = Color.Black);
+				System.Diagnostics.Process.Start("ln", "-s " + r.Dir + "/COM1 " + r.Dir + "/COM3").WaitForExit();
+				File.WriteAllText(settings, File.ReadAllText(settings).Replace("<ComNumber>1<", "<ComNumber>3<"));
+			}))
+			{
+				string shown = null;
+				rig.Answer<frmOptions>(f => { shown = f.cbxComNumber.Text; f.CliBackColor = Color.Black; });
 				rig.Click("mnuSettingsOptions");
+				Assert.Equal("Com 3", shown);
+				Assert.Equal(3, rig.Get<ComponentScience.TransPort.ComPort>("comPort").ComNumber);
 				Assert.Equal(Color.Black, rig.Get<TextBox>("txtCLI").BackColor);
 				rig.Logon();
 			}
