@@ -585,6 +585,7 @@ private void ProcessEvent()
 				}
 				else if (tabPage == pagePhyStatus)
 				{
+					GetPhyStatus(phySelected);
 					tvPhyStatus.Focus();
 				}
 				else if (tabPage == pageEvents)

@@ -179,6 +179,11 @@ namespace SASProducts.Tests
 				Assert.Same(rig.Get<TabPage>("pagePhyStatus"), rig.Get<TabControl>("tabControl").SelectedTab);
 				Assert.Equal("5A0D0E30 00000011", rig.Get<PhyView>("phyView").Items[4].SubItems[1].Text);
 				Assert.True(Phy(rig).SspTargetPort);
+				// Discovery reads every PHY; coming back shows the selected one again.
+				rig.Click("mnuViewTopology");
+				rig.Click("mnuViewPhyStatus");
+				Assert.Equal(1, Phy(rig).PhyIdentifier);
+				Assert.Equal("5A0D0E30 00000011", rig.Get<PhyView>("phyView").Items[4].SubItems[1].Text);
 			}
 		}
 
