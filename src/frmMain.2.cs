@@ -206,12 +206,12 @@ namespace SASProducts
 
 					// Start Clean
 					optionsexp = (OptionsExp) ser.Deserialize(xreader);
-					// Marks every physical PHY, and the expander below, as having loaded options;
-					// indexes run from 0 to PhysicalPhyCount - 1, so expanderPhyOptions must hold
-					// at least that many entries.
+					// Marks every physical PHY with stored settings (a Configuration 1 entry), and
+					// the expander below, as having loaded options; indexes run from 0 to
+					// PhysicalPhyCount - 1, so expanderPhyOptions must hold at least that many entries.
 					for (int i=0; i<expanderView.PhysicalPhyCount; i++)
 					{
-						expanderPhyOptions[i] = 1;
+						expanderPhyOptions[i] = (optionsexp.GetConfig1Reg(i) == "") ? 0 : 1;
 					}
 					expanderOptions = 1;
 					System.Threading.Thread.Sleep(200);

@@ -476,6 +476,9 @@ namespace SASProducts.Tests
 				rig.Click("mnuFileLoad");
 				Assert.Contains("Configuration loaded", rig.Last);
 				Assert.Equal("LOADED", Expander(rig).VendorId);
+				// No PHY was read before the save: PHY 0 keeps the device's values.
+				SelectPhy(rig, 0);
+				Assert.Equal("5A0B1C20 00003F10", rig.Get<PhyView>("phyView").Items[4].SubItems[1].Text);
 
 				rig.AnswerMessage();
 				rig.Click("mnuFileEEprom");
