@@ -55,10 +55,6 @@ namespace SASProducts
 		/// is false.
 		/// </summary>
 		private bool			selectAll = true;
-		/// <summary>
-		/// When false, closing with OK skips the "no PHY selected" check.
-		/// </summary>
-		private bool			selectPhyWarning = true;
 
 		public frm7150PhyConfig()
 		{
@@ -841,9 +837,7 @@ namespace SASProducts
 					MessageBox.Show(this, "At least one Zone must be selected to configure for the PHYs", 
 						Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				}
-				// The PHY check is skipped while selectPhyWarning is false, which is the state
-				// after Select All has checked every PHY.
-				if(clbPhys.SelectedIndices.Count == 0 && selectPhyWarning == true)
+				if(clbPhys.CheckedIndices.Count == 0)
 				{
 					e.Cancel = true;
 					MessageBox.Show(this, "At least one PHY must be selected to configure", 
@@ -864,12 +858,7 @@ namespace SASProducts
 			}
 
 			selectAll = !selectAll;
-			
-			if(selectAll == true)
-				selectPhyWarning = true;
-			else
-				selectPhyWarning = false;
-	
+
 			btnSelectAll.Text = selectAll ? "Select &All" : "Deselect &All";
 		}
 

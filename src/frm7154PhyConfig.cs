@@ -56,10 +56,6 @@ namespace SASProducts
 		/// is false.
 		/// </summary>
 		private bool			selectAll = true;
-		/// <summary>
-		/// When false, closing with OK skips the "no PHY selected" check.
-		/// </summary>
-		private bool			selectPhyWarning = true;
 
 		public frm7154PhyConfig()
 		{
@@ -792,7 +788,7 @@ namespace SASProducts
 					MessageBox.Show(this, "At least one Zone must be selected to configure for the PHYs", 
 						Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				}
-				if(clbPhys.SelectedIndices.Count == 0 && selectPhyWarning == true)
+				if(clbPhys.CheckedIndices.Count == 0)
 				{
 					e.Cancel = true;
 					MessageBox.Show(this, "At least one PHY must be selected to configure", 
@@ -812,12 +808,7 @@ namespace SASProducts
 			}
 
 			selectAll = !selectAll;
-			
-			if(selectAll == true)
-				selectPhyWarning = true;
-			else
-				selectPhyWarning = false;
-	
+
 			btnSelectAll.Text = selectAll ? "Select &All" : "Deselect &All";
 		}
 

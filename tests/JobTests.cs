@@ -256,6 +256,13 @@ namespace SASProducts.Tests
 			Rig.Field<CheckedListBox>(f, "clbZones").SetItemChecked(1, true);
 		}
 
+		private static void UncheckPhys(Form f)
+		{
+			CheckedListBox phys = Rig.Field<CheckedListBox>(f, "clbPhys");
+			for (int i = 0; i < phys.Items.Count; i++)
+				phys.SetItemChecked(i, false);
+		}
+
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
@@ -264,11 +271,18 @@ namespace SASProducts.Tests
 			using (Rig rig = new Rig(family7150 ? (Func<string, string>)As7150 : null))
 			{
 				rig.Logon();
+				// OK with no PHY checked is refused: PHYs checked, then unchecked while one stays
+				// selected; then Select All, and every PHY unchecked by hand.
+				rig.Answer<Form>(f => { CheckPhysAndZone(f); UncheckPhys(f); });
+				rig.AnswerMessage();
+				rig.Answer<Form>(f => { Rig.Field<Button>(f, "btnSelectAll").PerformClick(); UncheckPhys(f); });
+				rig.AnswerMessage();
 				if (family7150)
 					rig.Answer<frm7150PhyConfig>(f => { CheckPhysAndZone(f); f.PartialPathwayTimeout = 3; });
 				else
 					rig.Answer<frm7154PhyConfig>(f => { CheckPhysAndZone(f); f.PartialPathwayTimeout = 3; });
 				rig.Click("mnuConfigurePhys");
+				Assert.Equal(2, rig.Dialogs.Count(d => d.Contains("At least one PHY")));
 				foreach (int phy in new int[] { 2, 3, 4 })
 				{
 					SelectPhy(rig, phy);

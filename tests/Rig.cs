@@ -123,7 +123,8 @@ namespace SASProducts.Tests
 					return false;
 				if (fill != null)
 					fill((T)f);
-				f.DialogResult = result;
+				// Closed after this tick, so a message box shown by its closing is answered too.
+				f.BeginInvoke(new MethodInvoker(() => f.DialogResult = result));
 				return true;
 			});
 		}
@@ -144,7 +145,8 @@ namespace SASProducts.Tests
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 			{
-				if (f == Form || !f.Visible || seen.Contains(f))
+				// A dialog that refused its close is answered again.
+				if (f == Form || !f.Visible || (seen.Contains(f) && f.DialogResult != DialogResult.None))
 					continue;
 				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 				string shown = f.GetType().Name + ": " + (text != null ? text.GetValue(f) : f.Text);
