@@ -494,8 +494,9 @@ namespace SASProducts
 					comPort.Open = false;
 					// The combo box is filled from availableSerialPorts in the same order, so its
 					// selected index maps straight to a port number; with no ports found
-					// SelectedIndex is -1 and this lookup throws.
-					comPort.ComNumber = (int)(availableSerialPorts[f.cbxComNumber.SelectedIndex]);
+					// SelectedIndex is -1 and the port number is kept.
+					if (f.cbxComNumber.SelectedIndex >= 0)
+						comPort.ComNumber = (int)(availableSerialPorts[f.cbxComNumber.SelectedIndex]);
 					options.ComNumber = comPort.ComNumber;
 					try
 					{

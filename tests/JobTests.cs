@@ -59,6 +59,19 @@ namespace SASProducts.Tests
 				Assert.Single(rig.Dialogs);
 				Assert.True(rig.Get<MenuItem>("ctxmnuIconHideWhenMinimized").Checked);
 			}
+			// No serial port found: OK keeps the port number, which cannot open.
+			using (Rig rig = new Rig(device: false, settings: false, beforeShow: r =>
+			{
+				Environment.SetEnvironmentVariable("TRANSPORT_COM_DIR", r.Dir + "/none");
+				r.Answer<frmOptions>();
+				r.AnswerMessage();
+				r.Answer<frmOptions>(result: DialogResult.Cancel);
+			}))
+			{
+				Assert.True(rig.Form.Visible);
+				Assert.Contains("MessageBoxForm: Cannot open the selected serial Comm port", rig.Dialogs);
+				Assert.Equal(1, rig.Get<ComponentScience.TransPort.ComPort>("comPort").ComNumber);
+			}
 		}
 
 		/// <summary>Needs a window manager to minimize (the test command starts openbox).</summary>
