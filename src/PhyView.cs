@@ -54,7 +54,7 @@ namespace SASProducts
 		private const int ndx7150SataPreEmphasisSelect			= 28;
 		private const int ndx7150SasPreEmphasisSelect				= 29;
 
-		private const int ndxInvalidDwordCount = 20;
+		private const int ndxInvalidDwordCount = 30;
 		private const int ndxDisparityErrorCount = 31;
 		private const int ndxLossOfDwordSyncCount = 32;
 		private const int ndxPhyResetProblemCount = 33;
