@@ -99,7 +99,7 @@ namespace SASProducts
         {
              if (cbxCounter2Src.SelectedIndex == DEBUG_STATUS_EVENT)
             {
-                this.txtMaxConnTime.Enabled = false;
+                this.txtMaxConnTime.Enabled = cbxCounter1Src.SelectedIndex == 15;
                 this.chkIsAlignPrim.Enabled = true;
                 this.chkIsAipPrim.Enabled = true;
                 this.chkIsBrdcstPrim.Enabled = true;
@@ -400,13 +400,13 @@ namespace SASProducts
 		/// </summary>
 		private void GetPhyStatistics(int phyNum)
 		{
-			Cursor = Cursors.WaitCursor;			
-			sbStatus.Text = " Getting Phy Statistics";
-
-			// Nothing is sent while the expander is off. This return comes before the try, so the
-			// finally block does not run for it.
+			// Nothing is sent while the expander is off. This return comes before the wait cursor
+			// and the try, so there is nothing for the finally block to restore.
 			if (!expanderOn)
 				return;
+
+			Cursor = Cursors.WaitCursor;			
+			sbStatus.Text = " Getting Phy Statistics";
 			
 			try
 			{
@@ -463,11 +463,11 @@ namespace SASProducts
         private void SetLinkStatistics(int phyNum, int cbxSelect, int primMatchType)
         {
             string outgoing = "";
-			Cursor = Cursors.WaitCursor;
-			sbStatus.Text = " Setting Link Statistics";
-
 			if (!expanderOn)
 				return;
+
+			Cursor = Cursors.WaitCursor;
+			sbStatus.Text = " Setting Link Statistics";
 			
 			try
 			{
@@ -547,11 +547,11 @@ namespace SASProducts
 		/// </summary>
 		private void GetLinkStatistics(int phyNum)
 		{			
-			Cursor = Cursors.WaitCursor;
-			sbStatus.Text = " Getting Link Statistics";
-
 			if (!expanderOn)
 				return;
+
+			Cursor = Cursors.WaitCursor;
+			sbStatus.Text = " Getting Link Statistics";
 			
 			try
 			{

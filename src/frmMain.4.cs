@@ -16,12 +16,10 @@ namespace SASProducts
 		{
 			string response = (string) "";
 			string request = (string) "";
-			this.Cursor =  System.Windows.Forms.Cursors.WaitCursor;
-			sbStatus.Text = " Setting PCM Statistics";
-			// This return happens after the wait cursor is set and outside the try, so the cursor
-			// stays as WaitCursor when the expander is off.
 			if (expanderOn == false)
 				return;
+			this.Cursor =  System.Windows.Forms.Cursors.WaitCursor;
+			sbStatus.Text = " Setting PCM Statistics";
 			try
 			{
 				response = string.Empty;
