@@ -541,7 +541,7 @@ namespace SASProducts
 				return;
 
 			// Cleared before discovery starts, so a PHY event logged during discovery sets it
-			// again. The same flag is cleared again at the end of a successful discovery.
+			// again and the next visit to the tab discovers once more.
 			refreshTopology = false;
 			// Turns off PHY and expander edits while the serial link is used for discovery. The
 			// finally block always turns them back on.
@@ -654,7 +654,6 @@ namespace SASProducts
 				// Expand the parent
 				//
 				topNode.ExpandAll();
-				refreshTopology = false;
 			}
 			finally
 			{
