@@ -40,6 +40,7 @@ namespace SASProducts
 			// ImageList must be assigned before the first paint, since its size is read here ahead
 			// of the try block.
 			Size imageSize = _ImageList.ImageSize;
+			SolidBrush brush = new SolidBrush(e.ForeColor);
 
 			try
 			{
@@ -50,11 +51,11 @@ namespace SASProducts
 				{
 					_ImageList.Draw(e.Graphics, bounds.Left, bounds.Top, item.ImageIndex);
 					// Text is shifted right by the image width so it does not overlap the image.
-					e.Graphics.DrawString(item.Text, e.Font, new System.Drawing.SolidBrush(e.ForeColor), bounds.Left + imageSize.Width, bounds.Top);
+					e.Graphics.DrawString(item.Text, e.Font, brush, bounds.Left + imageSize.Width, bounds.Top);
 				}
 				else
 				{
-					e.Graphics.DrawString(item.Text, e.Font, new System.Drawing.SolidBrush(e.ForeColor), bounds.Left, bounds.Top);
+					e.Graphics.DrawString(item.Text, e.Font, brush, bounds.Left, bounds.Top);
 				}
 			}
 			catch
@@ -63,12 +64,16 @@ namespace SASProducts
 				// instead.
 				if (e.Index != -1)
 				{
-					e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), bounds.Left, bounds.Top);
+					e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, brush, bounds.Left, bounds.Top);
 				}
 				else
 				{
-					e.Graphics.DrawString(this.Text, e.Font, new System.Drawing.SolidBrush(e.ForeColor), bounds.Left, bounds.Top);
+					e.Graphics.DrawString(this.Text, e.Font, brush, bounds.Left, bounds.Top);
 				}
+			}
+			finally
+			{
+				brush.Dispose();
 			}
 
 			base.OnDrawItem (e);

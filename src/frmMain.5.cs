@@ -528,6 +528,13 @@ namespace SASProducts
 			// Returning true makes the print framework call this handler again, continuing from
 			// currentPrintEntry.
 			e.HasMorePages = currentPrintEntry < lvEvents.Items.Count; // Determine if there are more pages to print
+
+			//Release fonts and pen
+			kerning.Dispose();
+			column.Dispose();
+			header.Dispose();
+			footer.Dispose();
+			p.Dispose();
 		}
 
 		#endregion
@@ -744,6 +751,7 @@ namespace SASProducts
 										keepCliTimerRunning = false;
 									}
 								}
+								bistResult.Dispose();
 							}
 						}
 						else
@@ -798,6 +806,7 @@ namespace SASProducts
 										keepCliTimerRunning = false;
 									}
 								}
+								bistResult.Dispose();
 								
 							}
 						}
