@@ -230,11 +230,13 @@ namespace SASProducts
 				}
 				catch 
 				{
+					MessageBox.Show(this, "Cannot load the configuration from " + Application.StartupPath + "\\SettingsExp.xml",
+						" Selrovo SAS Products Manager", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				finally 
 				{
 					// Closing the reader in finally releases SettingsExp.xml even when
-					// deserialization throws; such a failure is ignored and optionsexp keeps its
+					// deserialization throws; such a failure is reported and optionsexp keeps its
 					// old value.
 					xreader.Close();
 					UpdateStatusBarStatus();
