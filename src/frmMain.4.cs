@@ -355,6 +355,7 @@ private void ProcessEvent()
 			// Device events are framed by '%' in the serial stream: the first '%' starts
 			// collecting into sbEvent and the next '%' ends it, so an event may span several
 			// DataAvail calls while eventInProgress stays true.
+			MemoryStream cliData = new MemoryStream();
 			foreach (byte b in e.Data())
 				if(eventInProgress)
 				{
@@ -362,9 +363,6 @@ private void ProcessEvent()
 					{
 						eventInProgress = false;
 						ProcessEvent();
-						// Returning here drops any bytes after the closing '%' in this chunk, and
-						// they are not passed to the CLI window either.
-						return;
 					}
 					else
 						sbEvent.Append((char)b);
@@ -374,12 +372,11 @@ private void ProcessEvent()
 					sbEvent.Remove(0,sbEvent.Length);
 					eventInProgress = true;
 				}	
+				else
+					cliData.WriteByte(b);
 
-			// A chunk that opened an event without closing it is held back from the CLI; a chunk
-			// that closed one has already returned, so only chunks with no open event reach the
-			// terminal.
-			if (eventInProgress == false)
-				ProcessCLIString(e.Data());
+			// Only the bytes outside events reach the terminal.
+			ProcessCLIString(cliData.ToArray());
 		}
 		
 		private void ProcessCLIString(byte[] data)
