@@ -934,20 +934,26 @@ private void ProcessEvent()
             if (expanderView.SelectedIndices.Count > 0 && allowSetExpanderParameters)
             {
                 allowSetExpanderParameters = false;
-                if (expanderView.EditItem(expanderView.SelectedIndices[0]))
+                try
                 {
-                    // Items 1, 5 and 10 are written through the basic parameter command; every
-                    // other item uses the advanced command, and both are followed by a status read
-                    // so the view shows the device's values.
-                    if(expanderView.SelectedIndices[0]==1|| expanderView.SelectedIndices[0]== 5 || expanderView.SelectedIndices[0]== 10){
-                        SetExpanderParameters();
-                        GetExpanderStatus();
-                    }else{
-                        SetExpanderAdvancedParameters();
-                        GetExpanderStatus();
+                    if (expanderView.EditItem(expanderView.SelectedIndices[0]))
+                    {
+                        // Items 1, 5 and 10 are written through the basic parameter command; every
+                        // other item uses the advanced command, and both are followed by a status read
+                        // so the view shows the device's values.
+                        if(expanderView.SelectedIndices[0]==1|| expanderView.SelectedIndices[0]== 5 || expanderView.SelectedIndices[0]== 10){
+                            SetExpanderParameters();
+                            GetExpanderStatus();
+                        }else{
+                            SetExpanderAdvancedParameters();
+                            GetExpanderStatus();
+                        }
                     }
                 }
-                allowSetExpanderParameters = true;
+                finally
+                {
+                    allowSetExpanderParameters = true;
+                }
             }
         }
 

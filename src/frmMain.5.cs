@@ -221,18 +221,23 @@ namespace SASProducts
 					// Blocks re-entry. Application.DoEvents inside the set/refresh path can
 					// deliver another double-click before this one finishes.
 					allowSetPhyParameters = false;
-					if (phyView.EditItem(phyView.SelectedIndices[0]) == true)	
+					try
 					{
-						SetPhyParameters();
-						Thread.Sleep(200);
-						Application.DoEvents();
+						if (phyView.EditItem(phyView.SelectedIndices[0]) == true)	
+						{
+							SetPhyParameters();
+							Thread.Sleep(200);
+							Application.DoEvents();
 
-						// Re-reads the PHY after the write, so the view shows what the expander
-						// actually accepted.
-						this.SelectPhy(phyView.PhyData.PhyIdentifier);
+							// Re-reads the PHY after the write, so the view shows what the expander
+							// actually accepted.
+							this.SelectPhy(phyView.PhyData.PhyIdentifier);
+						}
 					}
-
-					allowSetPhyParameters = true;
+					finally
+					{
+						allowSetPhyParameters = true;
+					}
 				}
 			}
 		}		
