@@ -389,6 +389,9 @@ namespace SASProducts
 				GetLinkStatistics(phy);
             else if (tabControl1.SelectedTab == pcmStatTabPage)
                 GetPCMStatistics(phy);
+			// A read that timed out has logged off, which clears the tree.
+			if (!expanderOn)
+				return;
 
 			// Tree nodes are indexed by phy number. The tree must therefore hold one node per phy,
 			// in phy order.

@@ -198,6 +198,9 @@ namespace SASProducts
 		{
 			phySelected = phy;
 			GetPhyStatus(phy);
+			// A read that timed out has logged off, which clears the tree.
+			if (!expanderOn)
+				return;
 
 			tabControl.SelectedTab = pagePhyStatus;
 			// Assumes the tree holds one node per PHY in index order. A phy number past the node

@@ -197,6 +197,10 @@ namespace SASProducts.Tests
 				rig.Click("mnuViewPhyStatus");
 				Assert.Equal(1, Phy(rig).PhyIdentifier);
 				Assert.Equal("5A0D0E30 00000011", rig.Get<PhyView>("phyView").Items[4].SubItems[1].Text);
+				// A device that stops answering logs off during the read, which clears the tree.
+				rig.DeviceStops();
+				rig.Get<TreeView>("tvPhyStatus").SelectedNode = rig.Get<TreeView>("tvPhyStatus").Nodes[2];
+				Assert.False(rig.Get<bool>("expanderOn"));
 			}
 		}
 
@@ -485,6 +489,9 @@ namespace SASProducts.Tests
 				pages.SelectedTab = rig.Get<TabPage>("phyStatTabPage");
 				Rig.Pump(100);
 				Assert.Equal(0u, rig.Get<PhyStatisticsView>("phystatisticsView").InvalidDwordCount);
+				rig.DeviceStops();
+				rig.Get<TreeView>("tvPhyStatistics").SelectedNode = rig.Get<TreeView>("tvPhyStatistics").Nodes[2];
+				Assert.False(rig.Get<bool>("expanderOn"));
 			}
 		}
 

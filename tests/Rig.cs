@@ -97,6 +97,13 @@ namespace SASProducts.Tests
 			processes[1].StandardInput.Flush();
 		}
 
+		/// <summary>Stops the stand-in, as a device that no longer answers.</summary>
+		public void DeviceStops()
+		{
+			processes[1].Kill();
+			processes[1].WaitForExit();
+		}
+
 		public T Get<T>(string field)
 		{
 			return Field<T>(Form, field);
