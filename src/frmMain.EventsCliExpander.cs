@@ -742,8 +742,8 @@ private void ProcessEvent()
 
                                 optionsexp.ExpSasAddr1 = matchCollection[7].Value;
                                 optionsexp.SSPEnabled = Convert.ToUInt32(matchCollection[8].Value, 16);
-                                optionsexp.RouteIndexes = Convert.ToUInt32(matchCollection[DEBUG_STATUS_EVENT].Value, 16);
-                                sb = new StringBuilder(matchCollection[EXPANDER_STATUS_EVENT].Value);
+                                optionsexp.RouteIndexes = Convert.ToUInt32(matchCollection[14].Value, 16);
+                                sb = new StringBuilder(matchCollection[11].Value);
                                 endOfString = sb.ToString().IndexOf("'", 0);
 
                                 // Every quote is stripped, not just the outer pair, e.g. "'ABC'"
@@ -754,7 +754,7 @@ private void ProcessEvent()
                                     endOfString = sb.ToString().IndexOf("'", 0);
                                 }
                                 optionsexp.ProductId = sb.ToString();
-                                sb = new StringBuilder(matchCollection[PHY_STATUS_EVENT].Value);
+                                sb = new StringBuilder(matchCollection[12].Value);
                                 endOfString = sb.ToString().IndexOf("'", 0);
 
                                 while (endOfString > -1)
@@ -763,7 +763,7 @@ private void ProcessEvent()
                                     endOfString = sb.ToString().IndexOf("'", 0);
                                 }
                                 optionsexp.ProductRev = sb.ToString();
-                                sb = new StringBuilder(matchCollection[ndxLedOnline].Value);
+                                sb = new StringBuilder(matchCollection[13].Value);
                                 endOfString = sb.ToString().IndexOf("'", 0);
 
                                 while (endOfString > -1)
