@@ -12,13 +12,13 @@ namespace SASProducts
 	public partial class frmMain : System.Windows.Forms.Form
 	{
         /// <summary>
-        /// Enables the controls that counter 1's source needs. DEBUG_STATUS_EVENT enables primitive
-        /// selection, and 15 enables only the max connection time. Any other source keeps the
-        /// primitive checkboxes enabled only while counter 2 uses DEBUG_STATUS_EVENT.
+        /// Enables the controls that counter 1's source needs. Source 14 (Primitive Match) enables
+        /// primitive selection, and 15 enables only the max connection time. Any other source keeps
+        /// the primitive checkboxes enabled only while counter 2 uses source 14.
         /// </summary>
         private void Counter1SourceSelectedIndex_Change(object sender, System.EventArgs e)
         {
-            if (cbxCounter1Src.SelectedIndex == DEBUG_STATUS_EVENT)
+            if (cbxCounter1Src.SelectedIndex == 14)
             {
                 this.txtMaxConnTime.Enabled = false;
                 this.chkIsAlignPrim.Enabled = true;
@@ -58,7 +58,7 @@ namespace SASProducts
                 // Only counter 1 on source 15 uses the max connection time.
                 this.txtMaxConnTime.Enabled = false;
                 // Do not change the dropdown on source change.
-                if (cbxCounter2Src.SelectedIndex != DEBUG_STATUS_EVENT)
+                if (cbxCounter2Src.SelectedIndex != 14)
                 {
                     this.chkIsAlignPrim.Enabled = false;
                     this.chkIsAipPrim.Enabled = false;
@@ -93,11 +93,11 @@ namespace SASProducts
         
         /// <summary>
         /// Counterpart for counter 2. The max connection time follows counter 1 alone, and the
-        /// primitive checkboxes stay enabled while either counter uses DEBUG_STATUS_EVENT.
+        /// primitive checkboxes stay enabled while either counter uses source 14.
         /// </summary>
         private void Counter2SourceSelectedIndex_Change(object sender, System.EventArgs e)
         {
-             if (cbxCounter2Src.SelectedIndex == DEBUG_STATUS_EVENT)
+             if (cbxCounter2Src.SelectedIndex == 14)
             {
                 this.txtMaxConnTime.Enabled = cbxCounter1Src.SelectedIndex == 15;
                 this.chkIsAlignPrim.Enabled = true;
@@ -119,7 +119,7 @@ namespace SASProducts
                 if (cbxCounter1Src.SelectedIndex != 15) this.txtMaxConnTime.Enabled = false;
                 else this.txtMaxConnTime.Enabled = true;
                 // Do not change the dropdown on source change.
-                if (cbxCounter1Src.SelectedIndex != DEBUG_STATUS_EVENT)
+                if (cbxCounter1Src.SelectedIndex != 14)
                 {
                     this.chkIsAlignPrim.Enabled = false;
                     this.chkIsAipPrim.Enabled = false;
@@ -597,12 +597,12 @@ namespace SASProducts
                                 this.txtMaxConnTime.Text = (Convert.ToInt32(mc[5].Value,16)).ToString("X8");
                             }
                             // Display the cbxSelectPrim correctly.
-							if (cbxCounter1Src.SelectedIndex == DEBUG_STATUS_EVENT
-                                || cbxCounter2Src.SelectedIndex == DEBUG_STATUS_EVENT)
+							if (cbxCounter1Src.SelectedIndex == 14
+                                || cbxCounter2Src.SelectedIndex == 14)
                             {
                                 // The sixth token has two meanings. With counter 1 on source 15 it
                                 // is the max connection time; when either counter uses
-                                // DEBUG_STATUS_EVENT it is a flat index into strPrim. This chain
+                                // source 14 it is a flat index into strPrim. This chain
                                 // finds the group holding that index, so the *_INDEX bounds must
                                 // rise in the order tested here, AIP first and OTHER last, with
                                 // MAX_INDEX as the last valid entry.
