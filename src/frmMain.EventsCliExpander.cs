@@ -316,14 +316,14 @@ private void ProcessEvent()
 			{
 				// Event 11 posts a window message only with a valid port, but it is always logged,
 				// with -1 when no port was parsed.
-				case 11:
+				case EXPANDER_STATUS_EVENT:
 					if (portNum != -1)
 						PostMessage(this.Handle, WM_EVENT, eventNum, portNum);
 					LogExpanderEvent(portNum);
 				break;
 				// Event 12 carries hex pairs after the event number, e.g. "12 03 1A 04 2B" logs
 				// (3, 0x1A) and (4, 0x2B); a trailing unpaired token is skipped by the i+1 bound.
-				case 12:
+				case PHY_STATUS_EVENT:
 					if(mc.Count >= 3)
 					{
 						// Stepping by two keeps each pair together; fewer than three tokens means

@@ -389,7 +389,7 @@ namespace SASProducts
 			item.SubItems.Add("Expander");
 			switch (statusCode)
 			{
-				case 0x01:
+				case EXPANDER_STATUS_EVENT_REBOOT:
 					item.SubItems.Add("Expander Reboot");
 					break;
 				default:
@@ -625,7 +625,7 @@ namespace SASProducts
 				//
 				TreeNode topNode = tvTopology.Nodes.Add("Selrovo " + expanderView.SasProductId + " - ");
 				topNode.Text += expanderView.SasAddressString;
-				topNode.ImageIndex = 0;
+				topNode.ImageIndex = ndxSasExpander;
 				topNode.SelectedImageIndex = topNode.ImageIndex;
 
 				for (i=0; i<newDevice.DeviceCount; i++ )
@@ -638,27 +638,27 @@ namespace SASProducts
 					switch (device.DeviceType)
 					{
 						case TopologyDeviceType.SataDrive:
-							devNode.ImageIndex = 3;
+							devNode.ImageIndex = ndxDrive;
 							devNode.Text += ": SATA Device - " + device.SasAddressString + " - " + device.NegotiatedPhysicalLinkRateString;
 							break;
 						case TopologyDeviceType.SasHba:
-							devNode.ImageIndex = 1;
+							devNode.ImageIndex = ndxHba;
 							devNode.Text += ": SAS Initiator - " + device.SasAddressString + " - " + device.NegotiatedPhysicalLinkRateString;
 							break;
 						case TopologyDeviceType.SasDrive:
-							devNode.ImageIndex = 3;
+							devNode.ImageIndex = ndxDrive;
 							devNode.Text += ": SAS Target - " + device.SasAddressString + " - " + device.NegotiatedPhysicalLinkRateString;
 							break;
 						case TopologyDeviceType.EdgeExpander:
-							devNode.ImageIndex = 2;
+							devNode.ImageIndex = ndxExpander;
 							devNode.Text += ": Edge Expander - " + device.SasAddressString + " - " + device.NegotiatedPhysicalLinkRateString;
 							break;
 						case TopologyDeviceType.FanoutExpander:
-							devNode.ImageIndex = 2;
+							devNode.ImageIndex = ndxExpander;
 							devNode.Text += ": Fanout Expander - " + device.SasAddressString + " - " + device.NegotiatedPhysicalLinkRateString;
 							break;
 						default:
-							devNode.ImageIndex = 4;
+							devNode.ImageIndex = ndxNoDevice;
 							devNode.Text += ": Unknown End Device";
 							break;
 					}	

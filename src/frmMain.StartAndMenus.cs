@@ -846,7 +846,7 @@ namespace SASProducts
 		private void mnuHelpAbout_Click(object sender, System.EventArgs e)
 		{
 			frmAbout frmAbout = new frmAbout();
-            frmAbout.Version = "Version: 1.0.2";
+            frmAbout.Version = "Version: " + GUI_VERSION;
 			frmAbout.ShowDialog();
 			frmAbout.Dispose();
 		}
@@ -964,7 +964,7 @@ namespace SASProducts
 				int eventCode = (int)m.LParam;
 				// An expander status event with code 1 forces a logoff at once; every other event
 				// only arms a timer so the tab switch happens outside message handling.
-				if (eventType == EXPANDER_STATUS_EVENT && eventCode == 1)
+				if (eventType == EXPANDER_STATUS_EVENT && eventCode == EXPANDER_STATUS_EVENT_REBOOT)
 					mnuFileLogoff_Click(null, null);
 				else
 					timerEventDecoupling.Enabled = true;
