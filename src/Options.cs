@@ -8,7 +8,7 @@ namespace SASProducts
 		/// <summary>
 		/// COM port numbering starts at 1 by default.
 		/// </summary>
-		private int _ComNumber = (int)1;
+		private int _ComNumber = 1;
 		/// <summary>
 		/// A relative file name, so it resolves against the process working directory.
 		/// </summary>

@@ -664,7 +664,7 @@ namespace SASProducts
 			get { return (int)numPartialPathwayTimeout.Value; }
 			// NumericUpDown throws ArgumentOutOfRangeException for values outside 0-15. The
 			// designer default is 7.
-			set { numPartialPathwayTimeout.Value = (decimal)value; }
+			set { numPartialPathwayTimeout.Value = value; }
 		}
 
 		/// <summary>

@@ -694,7 +694,7 @@ namespace SASProducts
 		public int PartialPathwayTimeout
 		{
 			get { return (int)numPartialPathwayTimeout.Value; }
-			set { numPartialPathwayTimeout.Value = (decimal)value; }
+			set { numPartialPathwayTimeout.Value = value; }
 		}
 
 		/// <summary>

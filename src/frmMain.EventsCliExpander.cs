@@ -14,8 +14,8 @@ namespace SASProducts
 		#region Statistics Methods
 		private void SetPCMStatistics(int phyNum)
 		{
-			string response = (string) "";
-			string request = (string) "";
+			string response = "";
+			string request = "";
 			if (expanderOn == false)
 				return;
 			this.Cursor =  System.Windows.Forms.Cursors.WaitCursor;
@@ -35,13 +35,13 @@ namespace SASProducts
 				// reply within 3000 ms, which is treated as a lost link and logs the user off.
 				if(comPort.SendAndWait(3000, request + "\n", "%[^%]*%") >= 0)
 				{
-					response = (string) comPort.WaitForLastMatch.Value;
+					response = comPort.WaitForLastMatch.Value;
 					
 					if (response != string.Empty)
 					{
 						MatchCollection mc; 
 						Regex r = new Regex(@"[^ ]+");
-						mc = r.Matches((string) response.Trim('%'));
+						mc = r.Matches(response.Trim('%'));
       
 						// Any non-empty reply is accepted as success and the counters are read
 						// back at once so the display shows the device's new state.
@@ -83,13 +83,13 @@ namespace SASProducts
 
 				if(comPort.SendAndWait(3000, request + "\n", "%[^%]*%") >= 0)
 				{
-					response = (string) comPort.WaitForLastMatch.Value;
+					response = comPort.WaitForLastMatch.Value;
 					
 					if (response != string.Empty)
 					{
 						MatchCollection mc; 
 						Regex r = new Regex(@"[^ ]+");
-						mc = r.Matches((string) response.Trim('%'));
+						mc = r.Matches(response.Trim('%'));
       
 						// A reply with a single token is an error code; a successful reply puts a
 						// status token first, then bad-open count, parity error count, counter
@@ -137,8 +137,7 @@ namespace SASProducts
 			string sphyErrCntrs = (chkPhyError == true) ? "1" : "0";
 			string slinkErrCntrs = (chkLinkError == true) ? "1" : "0";
 			string spcmErrCntrs = (chkPcmError == true) ? "1" : "0";
-			string request;
-			request = "GUI F " + phyNum.ToString("X2") + " " + sphyErrCntrs + " " + slinkErrCntrs + " " + spcmErrCntrs;
+			string request = "GUI F " + phyNum.ToString("X2") + " " + sphyErrCntrs + " " + slinkErrCntrs + " " + spcmErrCntrs;
 			SendResetErrorCounters(request);
 
 		}
@@ -156,13 +155,13 @@ namespace SASProducts
 
 				if(comPort.SendAndWait(3000, request + "\n", "%[^%]*%") >= 0)
 				{
-					response = (string) comPort.WaitForLastMatch.Value;
+					response = comPort.WaitForLastMatch.Value;
 					
 					if (response != string.Empty)
 					{
 						MatchCollection mc; 
 						Regex r = new Regex(@"[^ ]+");
-						mc = r.Matches((string) response.Trim('%'));
+						mc = r.Matches(response.Trim('%'));
       
 						if(mc.Count > 0)	
 						{
@@ -277,7 +276,6 @@ namespace SASProducts
 /// </summary>
 private void ProcessEvent()
 		{
-			string eventName = sbEvent.ToString();
 			int eventNum  = -1;
 			int portNum = -1;
 			MatchCollection mc; 
@@ -646,7 +644,7 @@ private void ProcessEvent()
 				}
 				else if(comPort.SendAndWait(3000, "GUI 0 1\n", "%[^%]*%") >= 0)
                 {
-                    string response = (string)comPort.WaitForLastMatch.Value;
+                    string response = comPort.WaitForLastMatch.Value;
                     if (response != string.Empty)
 					{
                         MatchCollection mc;  
@@ -691,7 +689,7 @@ private void ProcessEvent()
 
                 if (comPort.SendAndWait(3000, request, "%[^%]*%") >= 0)
                 {
-                    response = (string)comPort.WaitForLastMatch.Value;
+                    response = comPort.WaitForLastMatch.Value;
                     if (response != string.Empty)
                     {
                         // Quoted fields are kept whole so product and vendor strings containing
@@ -839,12 +837,12 @@ private void ProcessEvent()
 
                 if (comPort.SendAndWait(3000, "\n", "%[^%]*%") >= 0)
                 {
-                    response = (string)comPort.WaitForLastMatch.Value;
+                    response = comPort.WaitForLastMatch.Value;
                     if (response != string.Empty)
                     {
                         MatchCollection mc; 
                         Regex r = new Regex(@"[^ ]+");
-                        mc = r.Matches((string) response.Trim('%'));
+                        mc = r.Matches(response.Trim('%'));
       
                         // The override flag is cleared whenever a reply arrives, so the next
                         // status read loads optionsexp from the device again.
@@ -896,12 +894,12 @@ private void ProcessEvent()
 
                 if (comPort.SendAndWait(3000, advRequest.ToString() + "\n", "%[^%]*%") >= 0)
                 {
-                    response = (string) comPort.WaitForLastMatch.Value;
+                    response = comPort.WaitForLastMatch.Value;
                     if (response != string.Empty)
                     {
                         MatchCollection mc; 
                         Regex r = new Regex(@"[^ ]+");
-                        mc = r.Matches((string) response.Trim('%'));
+                        mc = r.Matches(response.Trim('%'));
       
                         if (expanderOptions == 1)
                             expanderOptions = 0;

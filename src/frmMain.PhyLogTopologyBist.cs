@@ -36,13 +36,13 @@ namespace SASProducts
 			}
 
 			phyView.Cursor = Cursors.WaitCursor;
-			sbStatus.Text = " " + "Getting PHY " + phyNum.ToString() + " Status";
+			sbStatus.Text = " Getting PHY " + phyNum.ToString() + " Status";
 			
 			try
 			{
 				string cr = string.Empty;
 				comPort.Open = true;
-				string request = "GUI " + 3.ToString() + " " + phyNum.ToString("X2");
+				string request = "GUI 3 " + phyNum.ToString("X2");
 
 				cliEnabled = false;
 				// Replies are framed as %...%. A negative return means no framed reply arrived
@@ -138,7 +138,7 @@ namespace SASProducts
 				return;
 
 			phyView.Cursor = Cursors.WaitCursor;
-			sbStatus.Text = " " + "Setting PHY " + phySelected.ToString() + " Parameters";
+			sbStatus.Text = " Setting PHY " + phySelected.ToString() + " Parameters";
 			Application.DoEvents();
 			
 			try
@@ -252,8 +252,7 @@ namespace SASProducts
 		{
 			if (expanderOn)
 			{
-				int phyNum = e.Node.Index;
-				SelectPhy(phyNum);
+				SelectPhy(e.Node.Index);
 			}
 		}
 
@@ -475,14 +474,14 @@ namespace SASProducts
 
 			// Get metrics
 			float lineHeight = kerning.GetHeight(e.Graphics) + 2;
-			float lineWidth = (float)e.MarginBounds.Width;
+			float lineWidth = e.MarginBounds.Width;
 			// This is a fractional count, not a whole number. For example, a 900-unit margin
 			// height with 22-unit lines gives about 40.9 lines.
-			float linesPerPage = (float)e.MarginBounds.Height / lineHeight;
-			float top = (float)e.MarginBounds.Top;
-			float bottom = (float)e.MarginBounds.Bottom;
-			float left = (float)e.MarginBounds.Left;
-			float right = (float)e.MarginBounds.Right;
+			float linesPerPage = e.MarginBounds.Height / lineHeight;
+			float top = e.MarginBounds.Top;
+			float bottom = e.MarginBounds.Bottom;
+			float left = e.MarginBounds.Left;
+			float right = e.MarginBounds.Right;
 
 			// Print the page header information & table Header
 			int linesOnPage = 0;
@@ -900,7 +899,7 @@ namespace SASProducts
 				ud += 4;
 			if (usrKDType1)
 				ud += 8;
-			string request = "GUI " + 5.ToString() + " "
+			string request = "GUI 5 "
 				+ phyNum.ToString("X2") + " "
 				+ intBistPattern.ToString("X1") + " "
 				+ intBistPhyRate.ToString("X1") + " "
@@ -940,7 +939,7 @@ namespace SASProducts
 				ud += 4;
 			if (usrKDType4)
 				ud += 8;
-			string request = "GUI " + 6.ToString() + " "
+			string request = "GUI 6 "
 				+ phyNum.ToString("X2") + " "
 				+ intBistPattern.ToString("X1") + " "
 				+ intBistPhyRate.ToString("X1") + " "
@@ -978,7 +977,7 @@ namespace SASProducts
 				ud += 4;
 			if (usrKDType4)
 				ud += 8;
-			string request = "GUI " + 7.ToString() +  " "
+			string request = "GUI 7 "
 				+ phyNum.ToString("X2") + " "
 				+ intBistPattern.ToString("X1") + " "
 				+ intBistPhyRate.ToString("X1") + " "
@@ -996,7 +995,7 @@ namespace SASProducts
 			duration/=20;
 			sbStatus.Text = " Setting BIST Duration";
 
-			string request = "GUI " + 9.ToString() + " " + duration.ToString("X2");
+			string request = "GUI 9 " + duration.ToString("X2");
 
 			SendBistRequestRstDur(request);
 		}
@@ -1011,7 +1010,7 @@ namespace SASProducts
 			else
 				sbStatus.Text += "All PHYs";
 
-			string request = "GUI " + 8.ToString() + " "
+			string request = "GUI 8 "
 				+ phyNum.ToString("X2");
 
 			SendBistRequestRstDur(request);

@@ -926,8 +926,7 @@ namespace SASProducts
 			{
 				if (f.ShowDialog() == DialogResult.OK)
 				{
-					int duration = f.Duration;
-					SetBistTestDuration(duration);
+					SetBistTestDuration(f.Duration);
 				}
 			}
 			finally
@@ -945,7 +944,6 @@ namespace SASProducts
 				f.PhyCount = expanderView.PhysicalPhyCount;
 				if (f.ShowDialog() == DialogResult.OK)
 				{
-					int phynum = f.PhyNum;
 					ResetBistTest(f.PhyNum);
 				}
 			}

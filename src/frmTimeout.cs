@@ -128,7 +128,7 @@ namespace SASProducts
 		public int Timeout
 		{
 			get { return (int)numTimeout.Value; }
-			set { numTimeout.Value = (decimal)value; }
+			set { numTimeout.Value = value; }
 		}
 	}
 }
