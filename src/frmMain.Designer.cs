@@ -119,11 +119,11 @@ namespace SASProducts
 			this.panelStatisticsLeft = new System.Windows.Forms.Panel();
 			this.panelStatisticsRight = new System.Windows.Forms.Panel();
 			this.splitter3 = new System.Windows.Forms.Splitter();
-			this.tabControl1 = new System.Windows.Forms.TabControl();
+			this.tabControlStatistics = new System.Windows.Forms.TabControl();
 			this.phyStatTabPage = new System.Windows.Forms.TabPage();
 			this.linkStatTabPage = new System.Windows.Forms.TabPage();
 			this.pcmStatTabPage = new System.Windows.Forms.TabPage();
-			this.btnCancel = new System.Windows.Forms.Button();
+			this.btnRefresh = new System.Windows.Forms.Button();
 			this.grpbxPrimitives = new System.Windows.Forms.GroupBox();
 			this.label19 = new System.Windows.Forms.Label();
 			this.cbxSelectPrim = new System.Windows.Forms.ComboBox();
@@ -150,7 +150,7 @@ namespace SASProducts
 			this.chkIsAipPrim = new System.Windows.Forms.RadioButton();
 			this.label35 = new System.Windows.Forms.Label();
 			this.label31 = new System.Windows.Forms.Label();
-			this.btnOk = new System.Windows.Forms.Button();
+			this.btnSet = new System.Windows.Forms.Button();
 			this.label11 = new System.Windows.Forms.Label();
 			this.label17 = new System.Windows.Forms.Label();
 			this.label21 = new System.Windows.Forms.Label();
@@ -159,12 +159,12 @@ namespace SASProducts
 			this.cbxCounter2Src = new System.Windows.Forms.ComboBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.cbxCounter1Src = new System.Windows.Forms.ComboBox();
-			this.btnCancel1 = new System.Windows.Forms.Button();
+			this.btnPcmRefresh = new System.Windows.Forms.Button();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.label23 = new System.Windows.Forms.Label();
 			this.label24 = new System.Windows.Forms.Label();
 			this.label25 = new System.Windows.Forms.Label();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnPcmSet = new System.Windows.Forms.Button();
 			this.label10 = new System.Windows.Forms.Label();
 			this.cbxPcmCounterSrc = new System.Windows.Forms.ComboBox();
 			this.tvPhyStatistics = new System.Windows.Forms.TreeView();
@@ -172,7 +172,7 @@ namespace SASProducts
 			this.imageTabStatistics = new System.Windows.Forms.ImageList(this.components);
 			this.mnuViewStatistics = new System.Windows.Forms.MenuItem();
 			this.ctxmnuStatistics = new System.Windows.Forms.ContextMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.ctxmnuStatRefresh = new System.Windows.Forms.MenuItem();
 			this.lblCntr1Res = new System.Windows.Forms.Label();
 			this.lblCntr2Res = new System.Windows.Forms.Label();
 			this.lblBadOpenCntRes = new System.Windows.Forms.Label();
@@ -188,7 +188,7 @@ namespace SASProducts
 			this.pnlMain.SuspendLayout();
 			this.pnlDisplay.SuspendLayout();
 			this.tabControl.SuspendLayout();
-			this.tabControl1.SuspendLayout();
+			this.tabControlStatistics.SuspendLayout();
 			this.linkStatTabPage.SuspendLayout();
 			this.grpbxPrimitives.SuspendLayout();
 			this.pcmStatTabPage.SuspendLayout();
@@ -704,16 +704,16 @@ namespace SASProducts
 			// 
 			// panelStatisticsRight
 			// 
-			this.panelStatisticsRight.Controls.Add(this.tabControl1);
+			this.panelStatisticsRight.Controls.Add(this.tabControlStatistics);
 			this.panelStatisticsRight.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.panelStatisticsRight.Name = "panelStatisticsRight";
 			// 
-			// tabControl1
+			// tabControlStatistics
 			// 
-			this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tabControl1.ImageList = this.imageTabStatistics;
-			this.tabControl1.Name = "tabControl1";
-			this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+			this.tabControlStatistics.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tabControlStatistics.ImageList = this.imageTabStatistics;
+			this.tabControlStatistics.Name = "tabControlStatistics";
+			this.tabControlStatistics.SelectedIndexChanged += new System.EventHandler(this.tabControlStatistics_SelectedIndexChanged);
 			// 
 			// phyStatTabPage
 			// 
@@ -734,8 +734,8 @@ namespace SASProducts
 			this.linkStatTabPage.Controls.Add(this.label17);
 			this.linkStatTabPage.Controls.Add(this.lblCntr2Res);
 			this.linkStatTabPage.Controls.Add(this.panel1);
-			this.linkStatTabPage.Controls.Add(this.btnCancel);
-			this.linkStatTabPage.Controls.Add(this.btnOk);
+			this.linkStatTabPage.Controls.Add(this.btnRefresh);
+			this.linkStatTabPage.Controls.Add(this.btnSet);
 			this.linkStatTabPage.Name = "linkStatTabPage";
 			this.linkStatTabPage.Text = "Link";
 			// 
@@ -1061,27 +1061,27 @@ namespace SASProducts
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new System.Drawing.Size(424, 4);
 			// 
-			// btnCancel
+			// btnRefresh
 			// 
-			this.btnCancel.Location = new System.Drawing.Point(276, 316);
-			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.Text = "&Refresh";
-			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+			this.btnRefresh.Location = new System.Drawing.Point(276, 316);
+			this.btnRefresh.Name = "btnRefresh";
+			this.btnRefresh.Text = "&Refresh";
+			this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
 			// 
-			// btnOk
+			// btnSet
 			// 
-			this.btnOk.Location = new System.Drawing.Point(356, 316);
-			this.btnOk.Name = "btnOk";
-			this.btnOk.Text = "&Set";
-			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+			this.btnSet.Location = new System.Drawing.Point(356, 316);
+			this.btnSet.Name = "btnSet";
+			this.btnSet.Text = "&Set";
+			this.btnSet.Click += new System.EventHandler(this.btnSet_Click);
 			// 
 			// pcmStatTabPage
 			// 
 			this.pcmStatTabPage.Controls.Add(this.label10);
 			this.pcmStatTabPage.Controls.Add(this.cbxPcmCounterSrc);
 			this.pcmStatTabPage.Controls.Add(this.groupBox1);
-			this.pcmStatTabPage.Controls.Add(this.btnCancel1);
-			this.pcmStatTabPage.Controls.Add(this.button1);
+			this.pcmStatTabPage.Controls.Add(this.btnPcmRefresh);
+			this.pcmStatTabPage.Controls.Add(this.btnPcmSet);
 			this.pcmStatTabPage.Name = "pcmStatTabPage";
 			this.pcmStatTabPage.Text = "PCM";
 			// 
@@ -1163,19 +1163,19 @@ namespace SASProducts
 			this.lblCntrSrcres.Size = new System.Drawing.Size(100, 20);
 			this.lblCntrSrcres.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// btnCancel1
+			// btnPcmRefresh
 			// 
-			this.btnCancel1.Location = new System.Drawing.Point(188, 156);
-			this.btnCancel1.Name = "btnCancel1";
-			this.btnCancel1.Text = "&Refresh";
-			this.btnCancel1.Click += new System.EventHandler(this.btnCancel_Click);
+			this.btnPcmRefresh.Location = new System.Drawing.Point(188, 156);
+			this.btnPcmRefresh.Name = "btnPcmRefresh";
+			this.btnPcmRefresh.Text = "&Refresh";
+			this.btnPcmRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
 			// 
-			// button1
+			// btnPcmSet
 			// 
-			this.button1.Location = new System.Drawing.Point(268, 156);
-			this.button1.Name = "button1";
-			this.button1.Text = "&Set";
-			this.button1.Click += new System.EventHandler(this.btnOk_Click);
+			this.btnPcmSet.Location = new System.Drawing.Point(268, 156);
+			this.btnPcmSet.Name = "btnPcmSet";
+			this.btnPcmSet.Text = "&Set";
+			this.btnPcmSet.Click += new System.EventHandler(this.btnSet_Click);
 			// 
 			// lblPressLogon
 			// 
@@ -1293,12 +1293,12 @@ namespace SASProducts
 			// ctxmnuStatistics
 			// 
 			this.ctxmnuStatistics.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																							 this.menuItem1});
+																							 this.ctxmnuStatRefresh});
 			// 
-			// menuItem1
+			// ctxmnuStatRefresh
 			// 
-			this.menuItem1.Text = "&Refresh";
-			this.menuItem1.Click += new System.EventHandler(this.ctxmnuStatRefresh_Click);
+			this.ctxmnuStatRefresh.Text = "&Refresh";
+			this.ctxmnuStatRefresh.Click += new System.EventHandler(this.ctxmnuStatRefresh_Click);
 			// 
 			// timer30Sec
 			// 
@@ -1357,7 +1357,7 @@ namespace SASProducts
 			this.pnlMain.ResumeLayout(false);
 			this.pnlDisplay.ResumeLayout(false);
 			this.tabControl.ResumeLayout(false);
-			this.tabControl1.ResumeLayout(false);
+			this.tabControlStatistics.ResumeLayout(false);
 			this.linkStatTabPage.ResumeLayout(false);
 			this.grpbxPrimitives.ResumeLayout(false);
 			this.pcmStatTabPage.ResumeLayout(false);

@@ -192,9 +192,9 @@ namespace SASProducts
 		/// </summary>
 		private void SelectSettingPhyStatistics()
 		{
-			int phyNum = phySelected1;
+			int phyNum = statisticsPhySelected;
 
-			if (tabControl1.SelectedTab == linkStatTabPage)
+			if (tabControlStatistics.SelectedTab == linkStatTabPage)
 			{
 				if (cbxSelectPrim.Enabled)
 				{
@@ -229,7 +229,7 @@ namespace SASProducts
 						SetLinkStatistics(phyNum, 0, 2);	
 				}
 			}
-			else if (tabControl1.SelectedTab == pcmStatTabPage)
+			else if (tabControlStatistics.SelectedTab == pcmStatTabPage)
 				SetPCMStatistics(phyNum);
 			// phyNum must be a valid node index in tvPhyStatistics or this throws.
 			tvPhyStatistics.SelectedNode = this.tvPhyStatistics.Nodes[phyNum];
@@ -238,23 +238,23 @@ namespace SASProducts
 		}
 		private void SelectGettingPhyStatistics()
 		{
-			int phyNum = this.phySelected1;
+			int phyNum = this.statisticsPhySelected;
 
-			if (tabControl1.SelectedTab == linkStatTabPage)
+			if (tabControlStatistics.SelectedTab == linkStatTabPage)
 				GetLinkStatistics(phyNum);
-			else if (tabControl1.SelectedTab == pcmStatTabPage)
+			else if (tabControlStatistics.SelectedTab == pcmStatTabPage)
 				GetPCMStatistics(phyNum);
 			tvPhyStatistics.SelectedNode = this.tvPhyStatistics.Nodes[phyNum];
 				this.tvPhyStatistics.Focus();
 		}
 
 
-		private void btnOk_Click(object sender, System.EventArgs e)
+		private void btnSet_Click(object sender, System.EventArgs e)
 		{
 			SelectSettingPhyStatistics();
 		}
 
-		private void btnCancel_Click(object sender, System.EventArgs e)
+		private void btnRefresh_Click(object sender, System.EventArgs e)
 		{
 			SelectGettingPhyStatistics();
 		}
@@ -588,10 +588,10 @@ private void ProcessEvent()
 				else if (tabPage == pageStatistics)
 				{
 					tvPhyStatistics.Focus();
-					// Selecting the sub-tab here may also raise tabControl1_SelectedIndexChanged,
+					// Selecting the sub-tab here may also raise tabControlStatistics_SelectedIndexChanged,
 					// which requests phy statistics as well.
-					tabControl1.SelectedTab = phyStatTabPage;
-					GetPhyStatistics(phySelected1);
+					tabControlStatistics.SelectedTab = phyStatTabPage;
+					GetPhyStatistics(statisticsPhySelected);
 				}
 				else if (tabControl.SelectedTab == pageCLI)
 				{
@@ -601,23 +601,23 @@ private void ProcessEvent()
 			}		
 		}
 
-		private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void tabControlStatistics_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			TabPage tabPage = tabControl1.SelectedTab;
+			TabPage tabPage = tabControlStatistics.SelectedTab;
 			if (tabPage == phyStatTabPage)
 			{
 				tvPhyStatistics.Focus();
-				GetPhyStatistics(phySelected1);
+				GetPhyStatistics(statisticsPhySelected);
 			}
 			else if (tabPage == linkStatTabPage)
 			{
 				tvPhyStatistics.Focus();
-				GetLinkStatistics(phySelected1);
+				GetLinkStatistics(statisticsPhySelected);
 			}
 			else if (tabPage == pcmStatTabPage)
 			{
 				tvPhyStatistics.Focus();
-				GetPCMStatistics(phySelected1);
+				GetPCMStatistics(statisticsPhySelected);
 			}
 		}
 
@@ -785,9 +785,9 @@ private void ProcessEvent()
                             if (CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154 && phyStatisticsSet == false)
                             {
                                 tabControl.Controls.Add(pageStatistics);
-                                tabControl1.Controls.Add(phyStatTabPage);
-                                tabControl1.Controls.Add(linkStatTabPage);
-                                tabControl1.Controls.Add(pcmStatTabPage);
+                                tabControlStatistics.Controls.Add(phyStatTabPage);
+                                tabControlStatistics.Controls.Add(linkStatTabPage);
+                                tabControlStatistics.Controls.Add(pcmStatTabPage);
                                 mnuConfigure.MenuItems.Add(2, mnuConfigureStatistics);
                                 mnuView.MenuItems.Add(3, mnuViewStatistics);
                                 ctxmnuPhy.MenuItems.Remove(ctxmnuPhyClearErrorCounters);

@@ -828,10 +828,10 @@ namespace SASProducts
 			else if (tabControl.SelectedTab == pageStatistics)
 			{
 				// On the statistics page the refresh goes to the sub-tab on view, using
-				// phySelected1 rather than the PHY page's phySelected.
-				if (tabControl1.SelectedTab == phyStatTabPage) GetPhyStatistics(phySelected1);
-				else if (tabControl1.SelectedTab == linkStatTabPage) GetLinkStatistics(phySelected1);
-				else if (tabControl1.SelectedTab == pcmStatTabPage) GetPCMStatistics(phySelected1);
+				// statisticsPhySelected rather than the PHY page's phySelected.
+				if (tabControlStatistics.SelectedTab == phyStatTabPage) GetPhyStatistics(statisticsPhySelected);
+				else if (tabControlStatistics.SelectedTab == linkStatTabPage) GetLinkStatistics(statisticsPhySelected);
+				else if (tabControlStatistics.SelectedTab == pcmStatTabPage) GetPCMStatistics(statisticsPhySelected);
 			}
 			UpdateStatusBarStatus();
 		}
@@ -839,7 +839,7 @@ namespace SASProducts
 		private void mnuViewStatistics_Click(object sender, System.EventArgs e)
 		{
 			tabControl.SelectedTab = pageStatistics;
-			tabControl1.SelectedTab = phyStatTabPage;
+			tabControlStatistics.SelectedTab = phyStatTabPage;
 		}
 
 

@@ -381,13 +381,13 @@ namespace SASProducts
 		{
 			// Stored before any fetch, so later reads return to this phy. The read-back in
 			// SetLinkStatistics is one of them.
-			phySelected1 = phy;
+			statisticsPhySelected = phy;
 			// Only the data for the visible tab is fetched. The other tabs are not refreshed here.
-			if (tabControl1.SelectedTab == phyStatTabPage)
+			if (tabControlStatistics.SelectedTab == phyStatTabPage)
 				GetPhyStatistics(phy);
-			else if (tabControl1.SelectedTab == linkStatTabPage)
+			else if (tabControlStatistics.SelectedTab == linkStatTabPage)
 				GetLinkStatistics(phy);
-            else if (tabControl1.SelectedTab == pcmStatTabPage)
+            else if (tabControlStatistics.SelectedTab == pcmStatTabPage)
                 GetPCMStatistics(phy);
 			// A read that timed out has logged off, which clears the tree.
 			if (!expanderOn)
@@ -526,9 +526,9 @@ namespace SASProducts
 						MatchCollection mc = r.Matches(msg.Trim('%'));
 						// Any token counts as acceptance here. The settings are then read back so
 						// the link panel reflects what the device holds. The read-back uses
-						// phySelected1, the phy last chosen in the tree, not phyNum.
+						// statisticsPhySelected, the phy last chosen in the tree, not phyNum.
 						if(mc.Count > 0 )
-							GetLinkStatistics(phySelected1);
+							GetLinkStatistics(statisticsPhySelected);
 						else
 							ShowFatalErrorMessage("Invalid response parameters");
 					}

@@ -182,11 +182,11 @@ namespace SASProducts {
         private System.Windows.Forms.Panel panelStatisticsLeft;
         private System.Windows.Forms.Panel panelStatisticsRight;
         private System.Windows.Forms.Splitter splitter3;
-        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabControl tabControlStatistics;
         private System.Windows.Forms.TabPage phyStatTabPage;
         private System.Windows.Forms.TabPage linkStatTabPage;
         private System.Windows.Forms.TabPage pcmStatTabPage;
-        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnRefresh;
         private System.Windows.Forms.GroupBox grpbxPrimitives;
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.ComboBox cbxSelectPrim;
@@ -213,7 +213,7 @@ namespace SASProducts {
         private System.Windows.Forms.RadioButton chkIsAipPrim;
         private System.Windows.Forms.Label label35;
         private System.Windows.Forms.Label label31;
-        private System.Windows.Forms.Button btnOk;
+        private System.Windows.Forms.Button btnSet;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.Label label21;
@@ -222,12 +222,12 @@ namespace SASProducts {
         private System.Windows.Forms.ComboBox cbxCounter2Src;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox cbxCounter1Src;
-        private System.Windows.Forms.Button btnCancel1;
+        private System.Windows.Forms.Button btnPcmRefresh;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.Label label25;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnPcmSet;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.ComboBox cbxPcmCounterSrc;
         private System.Windows.Forms.TreeView tvPhyStatistics;
@@ -368,7 +368,7 @@ namespace SASProducts {
         /// Separate from phySelected, which starts at -1. This one defaults to 0, so code reading
         /// it always gets a valid first index even before any selection.
         /// </summary>
-        private int phySelected1 = 0;
+        private int statisticsPhySelected = 0;
         private ExpanderView expanderView = null;
         private PhyView phyView = null;
         private PhyStatisticsView phystatisticsView = null;
@@ -460,7 +460,7 @@ namespace SASProducts {
         private System.Windows.Forms.ImageList imageTabStatistics;
         private System.Windows.Forms.MenuItem mnuViewStatistics;
         private System.Windows.Forms.ContextMenu ctxmnuStatistics;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem ctxmnuStatRefresh;
         private System.Windows.Forms.Label lblCntr1Res;
         private System.Windows.Forms.Label lblCntr2Res;
         private System.Windows.Forms.Label lblBadOpenCntRes;

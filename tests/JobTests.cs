@@ -459,25 +459,25 @@ namespace SASProducts.Tests
 				rig.Click("mnuViewStatistics");
 				Assert.Equal(3u, rig.Get<PhyStatisticsView>("phystatisticsView").InvalidDwordCount);
 
-				TabControl pages = rig.Get<TabControl>("tabControl1");
+				TabControl pages = rig.Get<TabControl>("tabControlStatistics");
 				pages.SelectedTab = rig.Get<TabPage>("linkStatTabPage");
 				Rig.Pump(100);
 				Assert.Equal("00000120", rig.Get<Label>("lblCntr1Res").Text);
 				rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex = 14;
 				rig.Get<RadioButton>("chkIsAlignPrim").Checked = true;
 				rig.Get<ComboBox>("cbxSelectPrim").SelectedIndex = 2;
-				rig.Call("btnOk_Click", null, EventArgs.Empty);
+				rig.Call("btnSet_Click", null, EventArgs.Empty);
 				rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex = 0;
-				rig.Call("btnCancel_Click", null, EventArgs.Empty);
+				rig.Call("btnRefresh_Click", null, EventArgs.Empty);
 				Assert.Equal(14, rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex);
 				Assert.True(rig.Get<RadioButton>("chkIsAlignPrim").Checked);
 				Assert.Equal("ALIGN (2)", rig.Get<ComboBox>("cbxSelectPrim").SelectedItem);
 
 				pages.SelectedTab = rig.Get<TabPage>("pcmStatTabPage");
 				rig.Get<ComboBox>("cbxPcmCounterSrc").SelectedIndex = 2;
-				rig.Call("btnOk_Click", null, EventArgs.Empty);
+				rig.Call("btnSet_Click", null, EventArgs.Empty);
 				rig.Get<ComboBox>("cbxPcmCounterSrc").SelectedIndex = 0;
-				rig.Call("btnCancel_Click", null, EventArgs.Empty);
+				rig.Call("btnRefresh_Click", null, EventArgs.Empty);
 				Assert.Equal(2, rig.Get<ComboBox>("cbxPcmCounterSrc").SelectedIndex);
 
 				rig.Answer<frmStatConfig>(f =>
