@@ -726,45 +726,45 @@ namespace SASProducts
 		{
 			// Builds the register word from the control selections. Fields are OR-ed into a word
 			// that starts at zero, so an unselected field contributes nothing.
-			uint SoftwareStateMask = 0;
+			uint regVal = 0;
 			// Index 0 ("28-34 mV") writes field value 0, and indices 1-4 write 4-7. The reverse
 			// mapping in Set7150Configuration1RegisterControls folds raw values 0-3 into index 0,
 			// so a register holding 2 here is written back as 0.
 			switch(cbxOobDetectThreshold.SelectedIndex)
 			{
-				case 1: SoftwareStateMask |= 4u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
-				case 2: SoftwareStateMask |= 5u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
-				case 3: SoftwareStateMask |= 6u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
-				case 4: SoftwareStateMask |= 7u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
+				case 1: regVal |= 4u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
+				case 2: regVal |= 5u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
+				case 3: regVal |= 6u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
+				case 4: regVal |= 7u << Configuration1RegisterData.shift7150OobDetectThreshold; break;
 			}
 			// The list index is written directly as the 3-bit field value, so these lists must
 			// keep exactly eight items in register order. An item must be selected, because
 			// SelectedIndex -1 cast to uint is 0xFFFFFFFF and would set every bit from the shift
 			// upward.
-			SoftwareStateMask |= ((uint)cbxEqualizationLevel.SelectedIndex) << Configuration1RegisterData.shift7150EqualizationLevel;
-			SoftwareStateMask |= ((uint)cbxSataDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7150SataDriveLevel;
-			SoftwareStateMask |= ((uint)cbxSasDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7150SasDriveLevel;
+			regVal |= ((uint)cbxEqualizationLevel.SelectedIndex) << Configuration1RegisterData.shift7150EqualizationLevel;
+			regVal |= ((uint)cbxSataDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7150SataDriveLevel;
+			regVal |= ((uint)cbxSasDriveLevel.SelectedIndex) << Configuration1RegisterData.shift7150SasDriveLevel;
 			// Works like the OOB threshold mapping. For example, "L3" is index 3, which becomes 6u
 			// shifted to the field position.
 			switch(cbxSataPreEmphasis.SelectedIndex)
 			{
-				case 1: SoftwareStateMask |= 4u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
-				case 2: SoftwareStateMask |= 5u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
-				case 3: SoftwareStateMask |= 6u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
-				case 4: SoftwareStateMask |= 7u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
+				case 1: regVal |= 4u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
+				case 2: regVal |= 5u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
+				case 3: regVal |= 6u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
+				case 4: regVal |= 7u << Configuration1RegisterData.shift7150SataPreEmphasis; break;
 			}
 			switch(cbxSasPreEmphasis.SelectedIndex)
 			{
-				case 1: SoftwareStateMask |= 4u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
-				case 2: SoftwareStateMask |= 5u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
-				case 3: SoftwareStateMask |= 6u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
-				case 4: SoftwareStateMask |= 7u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
+				case 1: regVal |= 4u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
+				case 2: regVal |= 5u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
+				case 3: regVal |= 6u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
+				case 4: regVal |= 7u << Configuration1RegisterData.shift7150SasPreEmphasis; break;
 			}
 			if(chkSataDeEmphasisEnabled.Checked)
-				SoftwareStateMask |= Configuration1RegisterData.mask7150SataDeEmphasisEnabled;
+				regVal |= Configuration1RegisterData.mask7150SataDeEmphasisEnabled;
 			if(chkSasDeEmphasisEnabled.Checked) 
-				SoftwareStateMask |= Configuration1RegisterData.mask7150SasDeEmphasisEnabled;
-			return SoftwareStateMask;
+				regVal |= Configuration1RegisterData.mask7150SasDeEmphasisEnabled;
+			return regVal;
 		}
 
 		/// <summary>

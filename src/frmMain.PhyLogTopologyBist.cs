@@ -40,7 +40,7 @@ namespace SASProducts
 			
 			try
 			{
-				string cr = string.Empty;
+				string response = string.Empty;
 				comPort.Open = true;
 				string request = "GUI 3 " + phyNum.ToString("X2");
 
@@ -49,14 +49,14 @@ namespace SASProducts
 				// within 3 seconds, and the session is then logged off.
 				if (comPort.SendAndWait(3000, request + "\n", "%[^%]*%") >= 0)
 				{
-					cr = comPort.WaitForLastMatch.Value;
-					if (cr != string.Empty)
+					response = comPort.WaitForLastMatch.Value;
+					if (response != string.Empty)
 					{
 						Regex r = new Regex("[^ ]+");
 						// The % delimiters are trimmed and the body is split on spaces. A single
 						// token is an error code, and more than one token is the status field
 						// list.
-						matchCollection = r.Matches(cr.Trim('%'));
+						matchCollection = r.Matches(response.Trim('%'));
 						if (matchCollection.Count > 1)
 						{
 							phyView.PhyData.UpdateFromMatchCollection(matchCollection);
@@ -145,7 +145,7 @@ namespace SASProducts
 			{
 				comPort.Open = true;
 				cliEnabled = false;
-				string cr = string.Empty;
+				string response = string.Empty;
 				
 				// Put each request string coming back from the view, after building the parameters.
 				foreach( string requestString in phyView.PhyData.BuildRequestParameters() )
@@ -159,11 +159,11 @@ namespace SASProducts
 				}
 				if (comPort.SendAndWait(3000, "\n",  "%[^%]*%") >= 0)
 				{
-					cr = comPort.WaitForLastMatch.Value;
-					if (cr != string.Empty)
+					response = comPort.WaitForLastMatch.Value;
+					if (response != string.Empty)
 					{
 						Regex r = new Regex("[^ ]+");
-						MatchCollection matchCollection = r.Matches(cr.Trim('%'));
+						MatchCollection matchCollection = r.Matches(response.Trim('%'));
 						
 						// Clears the flag for this PHY, so the next GetPhyStatus copies the
 						// expander's values into the stored options.
@@ -466,14 +466,14 @@ namespace SASProducts
 			currentPrintPage+=1;
 
 			//Define fonts and brushes
-			System.Drawing.Font kerning = new Font("Arial",12,FontStyle.Regular);
+			System.Drawing.Font row = new Font("Arial",12,FontStyle.Regular);
 			System.Drawing.Font column = new Font("Arial",12,FontStyle.Bold);
 			System.Drawing.Font header = new Font("Arial",18,FontStyle.Bold | FontStyle.Italic);
 			System.Drawing.Font footer = new Font("Arial",14,FontStyle.Italic);
 			System.Drawing.Brush printBrush = Brushes.Black;
 
 			// Get metrics
-			float lineHeight = kerning.GetHeight(e.Graphics) + 2;
+			float lineHeight = row.GetHeight(e.Graphics) + 2;
 			float lineWidth = e.MarginBounds.Width;
 			// This is a fractional count, not a whole number. For example, a 900-unit margin
 			// height with 22-unit lines gives about 40.9 lines.
@@ -518,11 +518,11 @@ namespace SASProducts
 			while ( (linesOnPage < linesPerPage - 1) && currentPrintEntry < lvEvents.Items.Count ) 
 			{				
 				// Print the items in this row and increment the pointer
-				e.Graphics.DrawString(lvEvents.Items[currentPrintEntry].SubItems[0].Text, kerning,
+				e.Graphics.DrawString(lvEvents.Items[currentPrintEntry].SubItems[0].Text, row,
 					printBrush, left, top + (linesOnPage * lineHeight));
-				e.Graphics.DrawString(lvEvents.Items[currentPrintEntry].SubItems[1].Text, kerning,
+				e.Graphics.DrawString(lvEvents.Items[currentPrintEntry].SubItems[1].Text, row,
 					printBrush, left+240, top + (linesOnPage * lineHeight));
-				e.Graphics.DrawString(lvEvents.Items[currentPrintEntry].SubItems[2].Text, kerning,
+				e.Graphics.DrawString(lvEvents.Items[currentPrintEntry].SubItems[2].Text, row,
 					printBrush, left+355, top + (linesOnPage * lineHeight));
 
 				// Increment Line and Item positions, lines increment each page
@@ -537,7 +537,7 @@ namespace SASProducts
 			e.HasMorePages = currentPrintEntry < lvEvents.Items.Count; // Determine if there are more pages to print
 
 			//Release fonts and pen
-			kerning.Dispose();
+			row.Dispose();
 			column.Dispose();
 			header.Dispose();
 			footer.Dispose();
@@ -573,7 +573,7 @@ namespace SASProducts
 
 			// This is the root device at PHY -1. Attached devices found on each PHY are added
 			// under it.
-			Device newDevice = new Device(-1, expanderView.SasAddressString, string.Empty, TopologyDeviceType.RootExpander);
+			Device rootDevice = new Device(-1, expanderView.SasAddressString, string.Empty, TopologyDeviceType.RootExpander);
 			
 			try
 			{
@@ -598,21 +598,21 @@ namespace SASProducts
 							{
 								case AttachedDeviceType.EndDevice:
 									if (status.AttachedSata)
-										newDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.SataDrive);
+										rootDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.SataDrive);
 									else if (status.SspInitiatorPort)
-										newDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.SasHba);
+										rootDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.SasHba);
 									else if (status.SspTargetPort)
-										newDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.SasDrive);
+										rootDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.SasDrive);
 									else
-										newDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.UnknownDevice);
+										rootDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.UnknownDevice);
 									break;
 								
 								case AttachedDeviceType.EdgeExpanderDevice:
-									newDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.EdgeExpander);
+									rootDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.EdgeExpander);
 									break;
 
 								case AttachedDeviceType.FanoutExpanderDevice:
-									newDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.FanoutExpander);
+									rootDevice.AddDevice(status.PhyIdentifier, status.AttachedSasAddressString, status.NegotiatedPhysicalLinkRateString, TopologyDeviceType.FanoutExpander);
 									break;
 							}
 						}
@@ -627,9 +627,9 @@ namespace SASProducts
 				topNode.ImageIndex = ndxSasExpander;
 				topNode.SelectedImageIndex = topNode.ImageIndex;
 
-				for (i=0; i<newDevice.DeviceCount; i++ )
+				for (i=0; i<rootDevice.DeviceCount; i++ )
 				{
-					Device device = newDevice.GetDevice(i);
+					Device device = rootDevice.GetDevice(i);
 					// A device seen on more than one PHY is listed once, with its PHYs joined in
 					// one label (a wide port).
 					TreeNode devNode = topNode.Nodes.Add("PHY" + (device.ParentPhys.Count>1?"s ":" ") + device.ParentPhyString);
@@ -717,18 +717,18 @@ namespace SASProducts
 		{
 			try
 			{
-				string cr = string.Empty;
+				string response = string.Empty;
 				comPort.Open = true;
 				cliEnabled = false;
 				// BIST loopback and receive get 10 seconds instead of the usual 3, to allow time
 				// for the test to run.
 				if (comPort.SendAndWait(10000, request + "\n", "%[^%]*%") >= 0)
 				{
-					cr = comPort.WaitForLastMatch.Value;
-					if (cr != string.Empty)
+					response = comPort.WaitForLastMatch.Value;
+					if (response != string.Empty)
 					{
 						Regex r = new Regex("[^ ]+");
-						MatchCollection matchCollection = r.Matches(cr.Trim('%'));
+						MatchCollection matchCollection = r.Matches(response.Trim('%'));
 						if (matchCollection.Count > 0)
 						{
 							// The first token is the status and must be 0. The next two tokens are
@@ -780,16 +780,16 @@ namespace SASProducts
 		{
 			try
 			{
-				string cr = string.Empty;
+				string response = string.Empty;
 				comPort.Open = true;
 				cliEnabled = false;
 				if (comPort.SendAndWait(3000, request + "\n", "%[^%]*%") >= 0)
 				{
-					cr = comPort.WaitForLastMatch.Value;
-					if (cr != string.Empty)
+					response = comPort.WaitForLastMatch.Value;
+					if (response != string.Empty)
 					{
 						Regex r = new Regex("[^ ]+");
-						MatchCollection matchCollection = r.Matches(cr.Trim('%'));
+						MatchCollection matchCollection = r.Matches(response.Trim('%'));
 						if (matchCollection.Count > 0)
 						{
 							if (Convert.ToInt32(matchCollection[0].Value) != 0)
@@ -836,16 +836,16 @@ namespace SASProducts
 		{
 			try
 			{
-				string cr = string.Empty;
+				string response = string.Empty;
 				comPort.Open = true;
 				cliEnabled = false;
 				if (comPort.SendAndWait(3000, request + "\n", "%[^%]*%") >= 0)
 				{
-					cr = comPort.WaitForLastMatch.Value;
-					if (cr != string.Empty)
+					response = comPort.WaitForLastMatch.Value;
+					if (response != string.Empty)
 					{
 						Regex r = new Regex("[^ ]+");
-						MatchCollection matchCollection = r.Matches(cr.Trim('%'));
+						MatchCollection matchCollection = r.Matches(response.Trim('%'));
 						if (matchCollection.Count > 0)
 						{
 							if (Convert.ToInt32(matchCollection[0].Value) != 0)
@@ -866,7 +866,7 @@ namespace SASProducts
 			}
 		}
 		
-		private void StartBistLoobackTest(int phyNum, BistPatterns bistPattern, BistPhyRates bistPhyRate, string usrPattern,
+		private void StartBistLoopbackTest(int phyNum, BistPatterns bistPattern, BistPhyRates bistPhyRate, string usrPattern,
 			bool usrKDType1, bool usrKDType2, bool usrKDType3, bool usrKDType4)
 		{
 			// The mask keeps phyNum within 0..255. Because of that, the PHY branch below is always
@@ -880,7 +880,7 @@ namespace SASProducts
 
 			int intBistPattern = (int)bistPattern;
 			int intBistPhyRate = (int)bistPhyRate;
-			int ud=0;
+			int kdTypes=0;
 
 			// BistPhyRate mappings are different for Loopback
 			if (intBistPhyRate == 0)
@@ -892,19 +892,19 @@ namespace SASProducts
 			// transmit. Type 4 is bit 0 and type 1 is bit 3. For example, types 1 and 4 set gives
 			// 9.
 			if (usrKDType4)
-				ud += 1;
+				kdTypes += 1;
 			if (usrKDType3)
-				ud += 2;
+				kdTypes += 2;
 			if (usrKDType2)
-				ud += 4;
+				kdTypes += 4;
 			if (usrKDType1)
-				ud += 8;
+				kdTypes += 8;
 			string request = "GUI 5 "
 				+ phyNum.ToString("X2") + " "
 				+ intBistPattern.ToString("X1") + " "
 				+ intBistPhyRate.ToString("X1") + " "
 				+ usrPattern + " "
-				+ ud.ToString("X1");
+				+ kdTypes.ToString("X1");
 
 			SendBistRequestLoopBkRcv(request);
 		}
@@ -921,7 +921,7 @@ namespace SASProducts
 
 			int intBistPattern = (int)bistPattern;
 			int intBistPhyRate = (int)bistPhyRate;
-			int ud = 0;
+			int kdTypes = 0;
 
 			// BistPhyRate mappings are different for Receive & Loopback
 			if (intBistPhyRate == 0)
@@ -932,19 +932,19 @@ namespace SASProducts
 			// Type 1 is bit 0 and type 4 is bit 3. For example, types 1 and 2 set gives 3, which
 			// is sent as the hex digit "3".
 			if (usrKDType1)
-				ud += 1;
+				kdTypes += 1;
 			if (usrKDType2)
-				ud += 2;
+				kdTypes += 2;
 			if (usrKDType3)
-				ud += 4;
+				kdTypes += 4;
 			if (usrKDType4)
-				ud += 8;
+				kdTypes += 8;
 			string request = "GUI 6 "
 				+ phyNum.ToString("X2") + " "
 				+ intBistPattern.ToString("X1") + " "
 				+ intBistPhyRate.ToString("X1") + " "
 				+ usrPattern + " "
-				+ ud.ToString("X1");
+				+ kdTypes.ToString("X1");
 
 			SendBistRequestLoopBkRcv(request);
 		}
@@ -961,7 +961,7 @@ namespace SASProducts
 
 			int intBistPattern = (int)bistPattern;
 			int intBistPhyRate = (int)bistPhyRate;
-			int ud = 0;
+			int kdTypes = 0;
 
 			// BistPhyRate mappings are different for Transmit & Receive
 			if (intBistPhyRate == 0)
@@ -970,19 +970,19 @@ namespace SASProducts
 				intBistPhyRate = 9;
 
 			if (usrKDType1)
-				ud += 1;
+				kdTypes += 1;
 			if (usrKDType2)
-				ud += 2;
+				kdTypes += 2;
 			if (usrKDType3)
-				ud += 4;
+				kdTypes += 4;
 			if (usrKDType4)
-				ud += 8;
+				kdTypes += 8;
 			string request = "GUI 7 "
 				+ phyNum.ToString("X2") + " "
 				+ intBistPattern.ToString("X1") + " "
 				+ intBistPhyRate.ToString("X1") + " "
 				+ usrPattern + " "
-				+ ud.ToString("X1");
+				+ kdTypes.ToString("X1");
 
 			SendBistRequestTrans(request);
 		}

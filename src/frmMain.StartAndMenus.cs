@@ -909,7 +909,7 @@ namespace SASProducts
 				f.Text = "Loopback BIST pattern";
 				f.PhyCount = expanderView.PhysicalPhyCount;
 				if (f.ShowDialog() == DialogResult.OK) 
-					StartBistLoobackTest(f.PhyNum, f.BistPattern,  
+					StartBistLoopbackTest(f.PhyNum, f.BistPattern,  
 						f.BistPhyRate, f.UserPattern, 
 						f.IsKDword1, f.IsKDword2, f.IsKDword3, f.IsKDword4);
 			}
