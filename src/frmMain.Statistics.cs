@@ -597,12 +597,12 @@ namespace SASProducts
                                 this.txtMaxConnTime.Text = (Convert.ToInt32(mc[5].Value,16)).ToString("X8");
                             }
                             // Display the cbxSelectPrim correctly.
-							if (cbxCounter1Src.SelectedIndex == 14
+							else if (cbxCounter1Src.SelectedIndex == 14
                                 || cbxCounter2Src.SelectedIndex == 14)
                             {
                                 // The sixth token has two meanings. With counter 1 on source 15 it
-                                // is the max connection time; when either counter uses
-                                // source 14 it is a flat index into strPrim. This chain
+                                // is the max connection time only; otherwise, when either counter
+                                // uses source 14, it is a flat index into strPrim. This chain
                                 // finds the group holding that index, so the *_INDEX bounds must
                                 // rise in the order tested here, AIP first and OTHER last, with
                                 // MAX_INDEX as the last valid entry.

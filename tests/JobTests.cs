@@ -472,6 +472,11 @@ namespace SASProducts.Tests
 				Assert.Equal(14, rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex);
 				Assert.True(rig.Get<RadioButton>("chkIsAlignPrim").Checked);
 				Assert.Equal("ALIGN (2)", rig.Get<ComboBox>("cbxSelectPrim").SelectedItem);
+				rig.Get<ComboBox>("cbxCounter1Src").SelectedIndex = 15;
+				rig.Get<ComboBox>("cbxCounter2Src").SelectedIndex = 14;
+				rig.Get<TextBox>("txtMaxConnTime").Text = "00001F40";
+				rig.Call("btnSet_Click", null, EventArgs.Empty);
+				Assert.Equal("00001F40", rig.Get<TextBox>("txtMaxConnTime").Text);
 
 				pages.SelectedTab = rig.Get<TabPage>("pcmStatTabPage");
 				rig.Get<ComboBox>("cbxPcmCounterSrc").SelectedIndex = 2;
